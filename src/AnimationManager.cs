@@ -1870,5 +1870,10 @@ public class AnimationManager : MonoBehaviour,IPool
         ScreenTouch.Instance.iemove = null;
     }
 
+    public int GetIndex()
+    {
+        return -1;
+    }
+
     Transform IPool.transform => transform;
 }

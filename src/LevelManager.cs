@@ -1363,6 +1363,11 @@ public class LevelManager : MonoBehaviour, IPool
         levelLoaded = true;
     }
 
+    public int GetIndex()
+    {
+        return -1;
+    }
+
     /// <summary>
     /// This gives MemoryPool access to the component's transform through IPool.
     /// </summary>

@@ -1,0 +1,7 @@
+/// <summary>
+/// One cell of a level file.
+/// </summary>
+public class SquareBlocks
+{
+    public SquareTypes block;
+}
