@@ -555,6 +555,7 @@ public class AnimationManager : MonoBehaviour,IPool
         LevelManager.Instance.is11Share = false;
         LevelManager.Instance.isEvaluate = false;
         ScreenTouch.Instance.iemove = null;
+        LevelManager.Instance.RestartTimer();
     }
     public void CloseLose()
     {
@@ -674,6 +675,7 @@ public class AnimationManager : MonoBehaviour,IPool
         LevelManager.Instance.is11Share = false;
         LevelManager.Instance.isEvaluate = false;
         ScreenTouch.Instance.iemove = null;
+        LevelManager.Instance.RestartTimer();
     }
 
     /// <summary>
@@ -1316,6 +1318,7 @@ public class AnimationManager : MonoBehaviour,IPool
     public void GetZuan()
     {
         Sound.Instance.PlaySound(Sound.Instance.getZuan);
+        AddGems(InitScript.instance.get);
         List<GameObject> zsst = new List<GameObject>();
         LevelManager.Instance.isRun = true;
         for (int i = 0; i < 8; i++)
@@ -1868,6 +1871,7 @@ public class AnimationManager : MonoBehaviour,IPool
         LevelManager.Instance.isEvaluate = false;
         LevelManager.Instance.p = 0;
         ScreenTouch.Instance.iemove = null;
+        LevelManager.Instance.RestartTimer();
     }
 
     public int GetIndex()

@@ -767,6 +767,7 @@ public class LevelManager : MonoBehaviour, IPool
     }
     public void CheckWinLose()
     {
+        time[2].GetComponent<Text>().text = Instance.limit.ToString();
         // Ten seconds or less swaps the timer icon and turns the count red.
         if (Instance.limit <= 10)
         {
@@ -775,16 +776,26 @@ public class LevelManager : MonoBehaviour, IPool
             time[1].SetActive(true);
             time[2].GetComponent<Text>().color = Color.red;
         }
+        // At 0 the level is lost: play stops and Lose opens, whose button runs CloseLose.
         if (Instance.limit <= 0)
         {
             Instance.limit = 0;
+            IsPlay = false;
+            GameObject.Find("Canvas").transform.Find("Panel").gameObject.SetActive(false);
+            Sound.Instance.PlaySound(Sound.Instance.Failed);
+            GameObject.Find("CanvasGlobal").transform.Find("Lose").gameObject.SetActive(true);
         }
     }
+    // The running TimeTick, so that a restart stops it rather than a new enumerator.
+    private IEnumerator timer;
     public void RestartTimer()
     {
-
-        StopCoroutine(TimeTick());
-        StartCoroutine(TimeTick());
+        if (timer != null)
+        {
+            StopCoroutine(timer);
+        }
+        timer = TimeTick();
+        StartCoroutine(timer);
     }
     public void SetMap()
     {

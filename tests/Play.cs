@@ -55,6 +55,24 @@ public abstract class Play : IDisposable
         }
     }
 
+    /// <summary>
+    /// Starts level 1 and paints its twelve crops in three slides.
+    /// </summary>
+    protected void ClearLevelOne()
+    {
+        Run("call Canvas/Next Again", "swipe up", "swipe left", "swipe down");
+    }
+
+    /// <summary>
+    /// Saves a value and starts again on it, as a later session of the game would.
+    /// </summary>
+    protected void RestartWith(string key, int value)
+    {
+        PlayerPrefs.SetInt(key, value);
+        PlayerPrefs.Save();
+        Restart();
+    }
+
     protected static GameObject Find(string path)
     {
         return Host.Find(path);
