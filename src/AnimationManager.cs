@@ -719,6 +719,7 @@ public class AnimationManager : MonoBehaviour,IPool
             }
             LevelManager.Instance.Star[0].gameObject.SetActive(true);
             LevelManager.Instance.Star[1].gameObject.SetActive(true);
+            i = 2;
 
         }
         else if (Star.name == "1")
@@ -729,10 +730,10 @@ public class AnimationManager : MonoBehaviour,IPool
             }
 
             LevelManager.Instance.Star[0].gameObject.SetActive(true);
+            i = 1;
         }
-        // "star" receives the loop counter as it stands after the matching branch. For names "5",
-        // "4" and "3" that equals the star count. A name outside "1" to "5" changes no star and
-        // saves 0.
+        // "star" receives i, which each branch leaves at the number of stars shown. A name outside
+        // "1" to "5" changes no star and saves 0.
         PlayerPrefs.SetInt("star", i);
         PlayerPrefs.Save();
     }
@@ -1023,7 +1024,7 @@ public class AnimationManager : MonoBehaviour,IPool
                     // panel closes itself two seconds after it is enabled (see OnEnable).
                     SpendGem(num);
                     games.transform.Find(PlayerPrefs.GetString("carr")).transform.Find("lock").gameObject.SetActive(false);
-                    GameObject.Find("CanvasGlobal/CarShop/no1").gameObject.SetActive(true);
+                    GameObject.Find("CanvasGlobal/CarShop").transform.Find("no1").gameObject.SetActive(true);
                     Image canvasImage = GameObject.Find("CanvasGlobal/CarShop/no1/car").GetComponent<Image>();
                     Sprite para = Resources.Load("Shop/" + PlayerPrefs.GetString("carr"), typeof(Sprite)) as Sprite;
                     canvasImage.sprite = para;

@@ -588,7 +588,7 @@ public class LevelManager : MonoBehaviour, IPool
 
            
                 Image re = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").GetComponent<Image>();
-                Sprite re_1 = Resources.Load("Shop/car11", typeof(Sprite)) as Sprite;
+                Sprite re_1 = Resources.Load("Shop/car10", typeof(Sprite)) as Sprite;
                 re.sprite = re_1;
             PlayerPrefs.SetInt("car10", 1);
             PlayerPrefs.Save();
