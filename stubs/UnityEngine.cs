@@ -101,7 +101,6 @@ namespace UnityEngine
             }
             components.RemoveAll(c => c.destroyed);
             Input.axes.Clear();
-            Input.keys.Clear();
         }
 
         static bool Runs(Component c)
@@ -174,11 +173,6 @@ namespace UnityEngine
             return base.GetHashCode();
         }
 
-        public override string ToString()
-        {
-            return name;
-        }
-
         public static void Destroy(Object obj)
         {
             Destroy(obj, 0f);
@@ -238,10 +232,6 @@ namespace UnityEngine
     {
         internal List<Component> components = new List<Component>();
         bool _activeSelf = true;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name) : this(name, true)
         {
@@ -747,11 +737,6 @@ namespace UnityEngine
         {
         }
 
-        public static Vector3 zero
-        {
-            get { return new Vector3(0, 0, 0); }
-        }
-
         public static Vector3 one
         {
             get { return new Vector3(1, 1, 1); }
@@ -775,11 +760,6 @@ namespace UnityEngine
         public static Vector3 operator *(float d, Vector3 a)
         {
             return a * d;
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z);
         }
     }
 
@@ -864,11 +844,6 @@ namespace UnityEngine
             values[key] = value;
         }
 
-        public static void DeleteAll()
-        {
-            values.Clear();
-        }
-
         public static void Save()
         {
             if (file != null)
@@ -916,17 +891,12 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random random = new System.Random();
+        static readonly System.Random random = new System.Random();
 
         /// <summary>max is excluded.</summary>
         public static int Range(int min, int max)
         {
             return max > min ? min + random.Next(max - min) : min;
-        }
-
-        public static void InitState(int seed)
-        {
-            random = new System.Random(seed);
         }
     }
 
@@ -946,20 +916,20 @@ namespace UnityEngine
         A
     }
 
-    /// <summary>The host sets an axis or key for one frame; otherwise 0 and false.</summary>
+    /// <summary>The host sets an axis for one frame; otherwise it is 0.</summary>
     public static class Input
     {
         internal static Dictionary<string, float> axes = new Dictionary<string, float>();
-        internal static HashSet<KeyCode> keys = new HashSet<KeyCode>();
 
         public static float GetAxis(string axisName)
         {
             return axes.TryGetValue(axisName, out float v) ? v : 0f;
         }
 
+        /// <summary>The host presses no keys.</summary>
         public static bool GetKeyDown(KeyCode key)
         {
-            return keys.Contains(key);
+            return false;
         }
 
         public static void SetAxis(string axisName, float value)
@@ -1000,11 +970,6 @@ namespace UnityEngine
         public void SetColor(string name, Color value)
         {
             colors[name] = value;
-        }
-
-        public Color GetColor(string name)
-        {
-            return colors.TryGetValue(name, out Color c) ? c : Color.white;
         }
 
         public void SetTextureOffset(string name, Vector2 value)

@@ -100,6 +100,20 @@ public class LevelTests : Play
     }
 
     [Fact]
+    public void NextLevelReusesThePooledWallsAndRoads()
+    {
+        ClearLevelOne();
+        var walls = LevelManager.Instance.CubeArr;
+        var roads = ScreenTouch.Instance.RoadArr;
+
+        Run("call CanvasGlobal/LevelPass ClosePass", "swipe right");
+
+        Assert.All(walls, wall => Assert.Contains(wall, LevelManager.Instance.CubeArr));
+        Assert.Contains(ScreenTouch.Instance.RoadArr[0], roads);
+        Assert.Equal("####.C#", Host.Board()[7]);
+    }
+
+    [Fact]
     public void ClosePassGoesOnWithoutCreditAndWithTheTimerRunning()
     {
         ClearLevelOne();

@@ -21,6 +21,17 @@ public class StartTests : Play
     }
 
     [Fact]
+    public void LevelPastTheLastFileFallsBackToAStoredLevel()
+    {
+        RestartWith("OpenLevel", 111);
+
+        Assert.True(LevelManager.Instance.levelLoaded);
+        Assert.Equal(111, LevelManager.Instance.currentLevel);
+        Assert.Single(string.Concat(Host.Board()).Where(cell => cell == 'C'));
+        Assert.NotEmpty(LevelManager.Instance.GrowArr);
+    }
+
+    [Fact]
     public void RandomFieldRingsItsWallsAndPlantsWhereTheWalkerDidNotGo()
     {
         Run("call LevelManager SetMap", "call Map/Walker Move", "call LevelManager setResetMap");
