@@ -76,11 +76,7 @@ public static class Host
                 object[] args = arg == null ? null : new[] { m.GetParameters()[0].ParameterType == typeof(int) ? (object)int.Parse(arg) : Find(arg) };
                 try
                 {
-                    m.Invoke(script, args);
-                }
-                catch (TargetInvocationException e)
-                {
-                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                    m.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
                 }
                 finally
                 {

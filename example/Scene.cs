@@ -36,19 +36,14 @@ public static class Scene
         return g;
     }
 
-    static T Add<T>(GameObject g) where T : Component, new()
-    {
-        return g.AddComponent<T>();
-    }
-
     static Image MakeImage(string name, GameObject parent, bool active = true)
     {
-        return Add<Image>(Make(name, parent, active));
+        return Make(name, parent, active).AddComponent<Image>();
     }
 
     static Text MakeText(string name, GameObject parent, string text)
     {
-        Text t = Add<Text>(Make(name, parent));
+        Text t = Make(name, parent).AddComponent<Text>();
         t.text = text;
         return t;
     }
@@ -62,11 +57,11 @@ public static class Scene
     static void Build()
     {
         GameObject camera = Make("Main Camera");
-        Add<AudioSource>(Make("Sound", camera));
+        Make("Sound", camera).AddComponent<AudioSource>();
 
         GameObject soundObject = Make("Sound");
-        Sound sound = Add<Sound>(soundObject);
-        Add<AudioSource>(soundObject);
+        Sound sound = soundObject.AddComponent<Sound>();
+        soundObject.AddComponent<AudioSource>();
         sound.Click = new AudioClip { name = "Click" };
         sound.Close = new AudioClip { name = "Close" };
         sound.Success = new AudioClip { name = "Success" };
@@ -86,7 +81,7 @@ public static class Scene
         GameObject map = Make("Map");
         GameObject che = Make("che", map);
         GameObject carModel = Make("car", che);
-        Add<MeshFilter>(carModel);
+        carModel.AddComponent<MeshFilter>();
         for (int i = 1; i <= 12; i++)
         {
             Make("car_" + i, carModel, i == 1);
@@ -94,31 +89,31 @@ public static class Scene
         Make("Soil", Make("Effect", che), false);
         Make("teach", map, false);
         GameObject growField = Make("GrowField", map);
-        Add<MeshRenderer>(Make("Field1", growField));
-        Add<MeshRenderer>(Make("Field2", growField));
+        Make("Field1", growField).AddComponent<MeshRenderer>();
+        Make("Field2", growField).AddComponent<MeshRenderer>();
         GameObject land = Make("land", map);
         GameObject landShadow = Make("landshadow", map);
         GameObject walls = Make("Walls", map);
         GameObject crops = Make("Crops", map);
         GameObject roads = Make("Roads", map);
-        ballmove walker = Add<ballmove>(Make("Walker", map));
+        ballmove walker = Make("Walker", map).AddComponent<ballmove>();
         GameObject water = Make("Water", map);
-        Add<MeshRenderer>(water);
-        Add<ScrollingUVs>(water);
+        water.AddComponent<MeshRenderer>();
+        water.AddComponent<ScrollingUVs>();
 
         // The main canvas: the swipe area, the start overlay and the HUD.
         GameObject canvas = Make("Canvas");
         Make("Panel", canvas);
-        Add<AnimationManager>(Make("Next", canvas));
+        Make("Next", canvas).AddComponent<AnimationManager>();
         Make("teach", canvas, false);
         Make("Gems", canvas);
         GameObject main = Make("Main", canvas);
         GameObject shopButton = Make("Shop", main);
-        Add<AnimationManager>(shopButton);
-        Add<AnimationManager>(Make("Setting", main));
-        Add<AnimationManager>(Make("Coins", main));
+        shopButton.AddComponent<AnimationManager>();
+        Make("Setting", main).AddComponent<AnimationManager>();
+        Make("Coins", main).AddComponent<AnimationManager>();
         GameObject reward = Make("Reward", main);
-        Add<AnimationManager>(reward);
+        reward.AddComponent<AnimationManager>();
         MakeImage("map", reward);
         MakeImage("Car", reward);
         MakeText("level", reward, "");
@@ -128,8 +123,8 @@ public static class Scene
         GameObject count = MakeText("count", time, "").gameObject;
         Make("Skip", main);
         GameObject adSkip = Make("AD_skip", main, false);
-        Add<AnimationManager>(adSkip);
-        Add<Animation>(adSkip);
+        adSkip.AddComponent<AnimationManager>();
+        adSkip.AddComponent<Animation>();
         GameObject adSkipPos = Make("AdSkipPos", main);
         adSkipPos.transform.localPosition = new Vector3(400, 600, 0);
 
@@ -138,27 +133,27 @@ public static class Scene
         foreach (string preview in new[] { "Car", "Map" })
         {
             GameObject panel = Make(preview, global, false);
-            Add<AnimationManager>(panel);
+            panel.AddComponent<AnimationManager>();
             MakeImage("car", panel);
         }
         GameObject getCar = Make("GetCar", global, false);
-        Add<AnimationManager>(getCar);
+        getCar.AddComponent<AnimationManager>();
         MakeImage("Image", getCar);
         MakeImage("car", getCar);
         MakeImage("map", getCar);
 
         GameObject carShop = Make("CarShop", global, false);
-        Add<AnimationManager>(carShop);
+        carShop.AddComponent<AnimationManager>();
         GameObject shopImage = Make("Image", carShop);
         GameObject tiles = Make("GameObject", Make("GameObject", shopImage));
         GameObject names = Make("name", shopImage);
         GameObject jiesuo = Make("jiesuo", shopImage);
-        Add<AnimationManager>(jiesuo);
+        jiesuo.AddComponent<AnimationManager>();
         GameObject jiesuoText = MakeText("Text", jiesuo, "BUY").gameObject;
         for (int i = 1; i <= 16; i++)
         {
             GameObject tile = Make("car" + i, tiles);
-            Add<AnimationManager>(tile).JIESUObut = jiesuoText;
+            tile.AddComponent<AnimationManager>().JIESUObut = jiesuoText;
             MakeImage("name_img", Make("lock", tile));
             MakeImage("unlock", tile);
             MakeImage("gou", tile, false);
@@ -168,20 +163,20 @@ public static class Scene
             Make("car" + i, names, false);
         }
         Make("ad", shopImage);
-        Add<AnimationManager>(Make("get3", shopImage, false));
+        Make("get3", shopImage, false).AddComponent<AnimationManager>();
         GameObject no1 = Make("no1", carShop, false);
-        Add<AnimationManager>(no1);
+        no1.AddComponent<AnimationManager>();
         MakeImage("car", no1);
 
         GameObject setting = Make("Setting", global, false);
-        Add<AnimationManager>(setting);
+        setting.AddComponent<AnimationManager>();
         GameObject musOpen = Make("musopen", setting);
         GameObject musClose = Make("musclose", setting, false);
         GameObject vibOpen = Make("vibopen", setting);
         GameObject vibClose = Make("vibclose", setting, false);
 
         GameObject coinShop = Make("Shop", global, false);
-        Add<AnimationManager>(coinShop);
+        coinShop.AddComponent<AnimationManager>();
         GameObject packs = Make("Image", coinShop);
         string[] gems = { "240", "720", "1320", "2880", "6240", "18000" };
         string[] prices = { "1", "3", "6", "12", "25", "68" };
@@ -193,7 +188,7 @@ public static class Scene
         }
 
         GameObject levelPass = Make("LevelPass", global, false);
-        Add<AnimationManager>(levelPass);
+        levelPass.AddComponent<AnimationManager>();
         Make("wheel", levelPass);
         Make("Image", levelPass);
         Make("zs", levelPass);
@@ -201,38 +196,38 @@ public static class Scene
         GameObject gem = MakeImage("Gem", levelPass).gameObject;
         List<GameObject> passSlots = Slots(levelPass);
         GameObject collect = Make("Collect", levelPass);
-        AnimationManager collectButton = Add<AnimationManager>(collect);
+        AnimationManager collectButton = collect.AddComponent<AnimationManager>();
         collectButton.zs = gem;
         collectButton.zslist = passSlots;
-        Add<Image>(collect);
+        collect.AddComponent<Image>();
         MakeImage("Image", collect);
-        Add<AnimationManager>(Make("ADdouble", levelPass));
+        Make("ADdouble", levelPass).AddComponent<AnimationManager>();
 
         GameObject share = Make("Share", global, false);
-        AnimationManager shareButton = Add<AnimationManager>(share);
+        AnimationManager shareButton = share.AddComponent<AnimationManager>();
         Make("zs", share).transform.localPosition = new Vector3(-400, 850, 0);
         MakeImage("zs_img", MakeImage("Gem", Make("Image", share)).gameObject);
         shareButton.zslist = Slots(share);
 
         GameObject rate = Make("Rate", global, false);
-        Add<AnimationManager>(rate);
+        rate.AddComponent<AnimationManager>();
         var stars = new List<GameObject>();
         for (int i = 1; i <= 5; i++)
         {
             stars.Add(Make("star", Make(i.ToString(), rate), false));
         }
-        Add<AnimationManager>(Make("Lose", global, false));
+        Make("Lose", global, false).AddComponent<AnimationManager>();
 
         // The templates the scripts copy.
         GameObject prefabs = Make("Prefabs", null, false);
         GameObject roadPrefab = Make("Road", prefabs);
-        Add<Road>(roadPrefab);
+        roadPrefab.AddComponent<Road>();
         var cubes = new List<GameObject>();
         foreach (string name in new[] { "Cube1", "Cube2", "Cube3", "Cube4", "Tree", "Ice" })
         {
             GameObject cube = Make(name, prefabs);
-            Add<Cube>(cube);
-            Add<MeshRenderer>(cube);
+            cube.AddComponent<Cube>();
+            cube.AddComponent<MeshRenderer>();
             cubes.Add(cube);
         }
         var grows = new List<GameObject>();
@@ -240,8 +235,8 @@ public static class Scene
         for (int i = 0; i <= 8; i++)
         {
             GameObject grow = Make("Grow" + i, prefabs);
-            Add<Grow>(grow);
-            Add<MeshRenderer>(grow);
+            grow.AddComponent<Grow>();
+            grow.AddComponent<MeshRenderer>();
             grows.Add(grow);
             effects.Add(Make("Effect" + i, prefabs));
         }
@@ -251,7 +246,7 @@ public static class Scene
         for (int i = 0; i < 12; i++)
         {
             GameObject trail = Make("Trail" + i, prefabs);
-            Add<TrailRenderer>(Make("Trail", trail));
+            Make("Trail", trail).AddComponent<TrailRenderer>();
             trails.Add(trail);
         }
         GameObject hit = Make("Hit", prefabs);
@@ -259,7 +254,7 @@ public static class Scene
         walker.father = roads.transform;
         walker.roadpre = roadPrefab;
 
-        ScreenTouch touch = Add<ScreenTouch>(Make("ScreenTouch"));
+        ScreenTouch touch = Make("ScreenTouch").AddComponent<ScreenTouch>();
         touch.car = che;
         touch.roads = roadPrefab;
         touch.RoadFather = roads.transform;
@@ -267,7 +262,7 @@ public static class Scene
         touch.Soil2 = trails;
         touch.Soil3 = hit;
 
-        InitScript init = Add<InitScript>(Make("InitScript"));
+        InitScript init = Make("InitScript").AddComponent<InitScript>();
         init.ads = new List<GameObject> { adSkip };
         init.car = che;
         init.shop = shopButton;
@@ -276,7 +271,7 @@ public static class Scene
         init.vibopen = vibOpen;
         init.vibclose = vibClose;
 
-        LevelManager level = Add<LevelManager>(Make("LevelManager"));
+        LevelManager level = Make("LevelManager").AddComponent<LevelManager>();
         level.camera = camera;
         level.shopcamera = shopCamera;
         level.ball = che;

@@ -120,14 +120,7 @@ namespace UnityEngine
                 }
                 messages[key] = m;
             }
-            try
-            {
-                m?.Invoke(c, null);
-            }
-            catch (TargetInvocationException e)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-            }
+            m?.Invoke(c, BindingFlags.DoNotWrapExceptions, null, null, null);
         }
     }
 
