@@ -128,16 +128,18 @@ public static class Host
     }
 
     /// <summary>
-    /// The screen: the state line, the board seen from above (row 0 on top) and every active object
-    /// under Canvas and CanvasGlobal with its Text or sprite.
+    /// The screen: the state line (with the water texture's offset), the board seen from above
+    /// (row 0 on top) and every active object under Canvas and CanvasGlobal with its Text or sprite.
     /// </summary>
     public static string Show()
     {
         LevelManager level = LevelManager.Instance;
         Text count = level.time[2].GetComponent<Text>();
+        Material water = GameObject.Find("Map/Water").GetComponent<Renderer>().material;
         var s = new StringBuilder();
         s.AppendLine("level " + level.currentLevel + " | gems " + PlayerPrefs.GetInt("Gems") + " | car " + PlayerPrefs.GetString("carrs")
-            + " | " + (level.IsPlay ? "playing" : "not playing") + " | time " + level.limit + " | count \"" + count.text + "\" " + ColorName(count.color));
+            + " | " + (level.IsPlay ? "playing" : "not playing") + " | time " + level.limit + " | count \"" + count.text + "\" " + ColorName(count.color)
+            + " | water " + water.GetTextureOffset("_MainTex").x.ToString("0.##", CultureInfo.InvariantCulture));
         foreach (string row in Board())
         {
             s.AppendLine(row);
@@ -150,23 +152,26 @@ public static class Host
     }
 
     /// <summary>
-    /// Each cell of the level from where the objects really are: # wall, g crop, . road, C car.
+    /// Each cell of the field that land is scaled to (columns × rows / 10, centred on the origin),
+    /// from where the objects really are: # wall, g crop, . road (the car's and the walker's), C car.
     /// </summary>
     public static string[] Board()
     {
         LevelManager level = LevelManager.Instance;
-        var board = Enumerable.Range(0, level.maxRows).Select(r => new StringBuilder(new string(' ', level.maxCols))).ToArray();
-        var roads = new List<GameObject>(ScreenTouch.Instance.RoadArr) { level.road };
-        Mark(board, level.CubeArr, '#');
-        Mark(board, roads, '.');
-        Mark(board, level.GrowArr, 'g');
-        Mark(board, new List<GameObject> { level.ball }, 'C');
+        int cols = (int)Math.Round(level.land.transform.localScale.x * 10);
+        int rows = (int)Math.Round(level.land.transform.localScale.z * 10);
+        var first = new Vector3(-cols / 2f + 0.5f, 0, rows / 2f - 0.5f);
+        var board = Enumerable.Range(0, rows).Select(r => new StringBuilder(new string(' ', cols))).ToArray();
+        var roads = new List<GameObject>(ScreenTouch.Instance.RoadArr.Concat(ballmove.THIS.RoadArr)) { level.road };
+        Mark(board, first, level.CubeArr, '#');
+        Mark(board, first, roads, '.');
+        Mark(board, first, level.GrowArr, 'g');
+        Mark(board, first, new List<GameObject> { level.ball }, 'C');
         return board.Select(b => b.ToString()).ToArray();
     }
 
-    static void Mark(StringBuilder[] board, List<GameObject> objects, char mark)
+    static void Mark(StringBuilder[] board, Vector3 first, List<GameObject> objects, char mark)
     {
-        Vector3 first = LevelManager.Instance.firstSquarePosition;
         foreach (GameObject g in objects.Where(o => o != null && o.activeInHierarchy))
         {
             int col = (int)Math.Round(g.transform.position.x - first.x);

@@ -1,8 +1,9 @@
 using System;
+using UnityEngine;
 
 /// <summary>
 /// Starts the game and runs the host's commands from standard input. Progress is kept in
-/// playerprefs.txt in the working folder.
+/// playerprefs.txt in the working folder, and saved when the input ends.
 /// </summary>
 public static class Program
 {
@@ -14,5 +15,7 @@ public static class Program
         {
             Host.Run(line);
         }
+        // Unity writes PlayerPrefs when the game quits.
+        PlayerPrefs.Save();
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The scene of shared/scene.md, built in code: the objects the scripts look up, under those names,
+/// The game's scene, built in code: the objects the scripts look up, under those names,
 /// with their components and field values. The host and the tests start the game through it.
 /// </summary>
 public static class Scene

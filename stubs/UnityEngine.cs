@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): a plain replacement that lets the game's scripts run
 // without Unity. It keeps the object tree, the life cycle, frames, coroutines, deferred Destroy and
-// the small services that the scripts and the host call (see shared/engine.md); nothing is rendered.
+// the small services that the scripts and the host call, as they rely on them; nothing is rendered.
 using System;
 using System.Collections;
 using System.Collections.Generic;
