@@ -564,6 +564,7 @@ public class AnimationManager : MonoBehaviour,IPool
         LevelManager.Instance.time[0].SetActive(true);
         LevelManager.Instance.time[1].SetActive(false);
         LevelManager.Instance.time[2].GetComponent<Text>().color = Color.white;
+        ScreenTouch.Instance.num = 0;
         LevelManager.Instance.GrowNum = 0;
         gameObject.SetActive(false);
         GameObject.Find("Canvas").transform.Find("Panel").gameObject.SetActive(true);
@@ -946,11 +947,12 @@ public class AnimationManager : MonoBehaviour,IPool
         Sound.Instance.PlaySound(Sound.Instance.Click);
         if (PlayerPrefs.GetInt("Gems") >= 500)
         {
-            SpendGem(500);
             int carNum = PlayerPrefs.GetInt("Car");
-            // The index only advances while a tile exists at that position.
+            // The index only advances, and the gems are only paid, while a tile exists at that
+            // position.
             if (games.transform.childCount > carNum)
             {
+                SpendGem(500);
                 Transform GO = games.transform.GetChild(carNum);
                 GO.Find("lock").gameObject.SetActive(false);
                 carNum++;

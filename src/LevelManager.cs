@@ -363,7 +363,8 @@ public class LevelManager : MonoBehaviour, IPool
         }
         if (TimeAD <= 0 && isOnce)
         {
-            StartCoroutine(IEskip());
+            skip = IEskip();
+            StartCoroutine(skip);
             TimeAD = 3.5f;
         }
         // The reward panel always previews the next milestone prize. It runs every frame, so
@@ -716,9 +717,14 @@ public class LevelManager : MonoBehaviour, IPool
 
         }
     }
+    // The running wiggle, so that stopie stops it rather than a new enumerator.
+    private IEnumerator skip;
     public void stopie()
     {
-        StopCoroutine(IEskip());
+        if (skip != null)
+        {
+            StopCoroutine(skip);
+        }
     }
     IEnumerator IEskip()
     {

@@ -627,9 +627,8 @@ public class ScreenTouch : MonoBehaviour, IPool
                 car.transform.Find("car").localScale = new Vector3(1, 1, 1);
                 Destroy(soilpre);
                 Destroy(soilpre2);
-                // num is reset so the next level starts counting from zero.
-                num = 0;
-             
+                // num stays at GrowArr.Count so the slide's break checks stop it. The close
+                // methods reset it before the next level.
                 StopCoroutine(iemove);
                 InitScript.instance.win();
             }
@@ -652,19 +651,20 @@ public class ScreenTouch : MonoBehaviour, IPool
     }
 
     /// <summary>
-    /// Fades the trail's alpha from 0.45 down to 0.05 over about 0.4 s. soilpre2 is destroyed at
-    /// 0.6 s, so the null check covers the case where it is gone first.
+    /// Fades the trail of the slide that just ended from 0.45 down to 0.05 over about 0.4 s. That
+    /// trail is destroyed at 0.6 s, so the null check covers the case where it is gone first.
     /// </summary>
     private IEnumerator IEcolor()
     {
-       
+        // Held here, so a slide started during the fade keeps its own trail in soilpre2.
+        GameObject trail = soilpre2;
         float breakeTime = 0.45f;
       
         while (breakeTime > 0.05f)
         {
             breakeTime -= Time.deltaTime;
-            if(soilpre2!=null)
-            soilpre2.transform.Find("Trail").GetComponent<TrailRenderer>().material.SetColor("_TintColor", new Color(1, 1, 1, breakeTime));
+            if(trail!=null)
+            trail.transform.Find("Trail").GetComponent<TrailRenderer>().material.SetColor("_TintColor", new Color(1, 1, 1, breakeTime));
             yield return null;
         }
         yield return null;

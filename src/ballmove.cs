@@ -43,7 +43,7 @@ public class ballmove : MonoBehaviour, IPool
 
                 s = Random.Range(1, 5);
                 // The bound is x / 2 - 2.5, so x = 8 keeps the walker within ±1.5. s is a
-                // direction: 1 is +X, 2 is -X, 3 is +Z, 4 is -Z. Random.Range's int max is
+                // direction: 1 is +X, 2 is -X, 3 is -Z, 4 is +Z. Random.Range's int max is
                 // exclusive, so Range(1, 5) gives 1 to 4.
                 if (transform.position.x <= -(LevelManager.Instance.x /2.0f  - 2.5f))
                 {
@@ -154,14 +154,14 @@ public class ballmove : MonoBehaviour, IPool
                 }
                 else if (s == 3)
                 {
-                    transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + 1);
+                    transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z - 1);
                     SetColor(transform.position);
                     blockpos.Add(transform.position);
 
                 }
                 else if (s == 4)
                 {
-                    transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z - 1);
+                    transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + 1);
                     SetColor(transform.position);
                     blockpos.Add(transform.position);
                 }

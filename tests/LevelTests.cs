@@ -163,7 +163,7 @@ public class LevelTests : Play
     [Fact]
     public void TimeOutOpensLoseAndCloseLoseReplaysTheLevel()
     {
-        Run("call Canvas/Next Again", "wait 31");
+        Run("call Canvas/Next Again", "swipe up", "wait 31");
         Assert.True(Shown("Canvas/Main/Time/icon_red"));
         Assert.Equal(Color.red, Find("Canvas/Main/Time/count").GetComponent<Text>().color);
 
@@ -178,5 +178,10 @@ public class LevelTests : Play
         Assert.Equal("40", Count());
         Assert.True(LevelManager.Instance.IsPlay && Shown("Canvas/Panel"));
         Assert.Equal("#ggggg#", Host.Board()[1]);
+
+        // The crops painted before the loss count for nothing in the replay.
+        Run("swipe up", "swipe left", "swipe down");
+        Assert.Equal("#C#####", Host.Board()[7]);
+        Assert.True(Shown("CanvasGlobal/LevelPass"));
     }
 }

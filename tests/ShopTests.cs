@@ -128,6 +128,12 @@ public class ShopTests : Play
         Run("call CanvasGlobal/CarShop JieSuo", "call CanvasGlobal/CarShop GetReward");
         Assert.Equal(2, PlayerPrefs.GetInt("Car"));
         Assert.True(Shown("CanvasGlobal/Car"));
+
+        // With every tile unlocked nothing is left to buy, so nothing is paid.
+        PlayerPrefs.SetInt("Gems", 600);
+        RestartWith("Car", 16);
+        Run("call Canvas/Main/Shop OpenShop", "call CanvasGlobal/CarShop JieSuo");
+        Assert.Equal(600, PlayerPrefs.GetInt("Gems"));
     }
 
     [Fact]

@@ -46,6 +46,8 @@ public class StartTests : Play
         Assert.Equal(visited.Count, ballmove.THIS.RoadArr.Count);
         Assert.Equal(level.Allpos.Count - visited.Count, level.GrowArr.Count);
         Assert.All(level.GrowArr, g => Assert.DoesNotContain(new Vector3(g.transform.position.x, 0.51f, g.transform.position.z), visited));
+        // The walker keeps a crop between its roads and the ring.
+        Assert.All(visited, p => Assert.True(System.Math.Abs(p.x) <= edgeX - 2 && System.Math.Abs(p.z) <= edgeZ - 2));
     }
 
     [Fact]
