@@ -18,7 +18,7 @@ public class ScreenTouch : MonoBehaviour, IPool
     public Transform RoadFather;
     private Vector2 curMousePosition = Vector2.zero;
     private Vector2 _prevPosition;
-    float shu = 40;
+    float swipeThreshold = 40;
     Vector2 firstV;
     Vector2 deltaV = new Vector2();
     float currentTime;
@@ -85,10 +85,10 @@ public class ScreenTouch : MonoBehaviour, IPool
         {
             Debug.LogError("");
         }
-        // The threshold scales with frame time. At 60 fps, shu 40 needs about 0.67 axis units in
+        // The threshold scales with frame time. At 60 fps, 40 needs about 0.67 axis units in
         // one frame. Direction codes: 1 is -X, 2 is +X, 3 is +Z (row decreasing), 4 is -Z (row
         // increasing).
-        if (Input.GetAxis("Mouse X") > shu * Time.deltaTime && Input.GetAxis("Mouse Y") > shu * Time.deltaTime)
+        if (Input.GetAxis("Mouse X") > swipeThreshold * Time.deltaTime && Input.GetAxis("Mouse Y") > swipeThreshold * Time.deltaTime)
         {
             // A diagonal picks the larger axis. A tie here goes to 3.
             if (Input.GetAxis("Mouse X") > Input.GetAxis("Mouse Y"))
@@ -111,7 +111,7 @@ public class ScreenTouch : MonoBehaviour, IPool
                
             }
         }
-        else if (Input.GetAxis("Mouse X") > shu * Time.deltaTime && Input.GetAxis("Mouse Y") < -shu * Time.deltaTime)
+        else if (Input.GetAxis("Mouse X") > swipeThreshold * Time.deltaTime && Input.GetAxis("Mouse Y") < -swipeThreshold * Time.deltaTime)
         {
             // A tie here goes to 4.
             if (Input.GetAxis("Mouse X") > Math.Abs(Input.GetAxis("Mouse Y")))
@@ -133,7 +133,7 @@ public class ScreenTouch : MonoBehaviour, IPool
                 }
             }
         }
-        else if (Input.GetAxis("Mouse X") > shu * Time.deltaTime)
+        else if (Input.GetAxis("Mouse X") > swipeThreshold * Time.deltaTime)
         {
             if (iemove == null)
             {
@@ -142,7 +142,7 @@ public class ScreenTouch : MonoBehaviour, IPool
                 StartCoroutine(iemove);
             }
         }
-        else if (Input.GetAxis("Mouse X") < -shu * Time.deltaTime && Input.GetAxis("Mouse Y") < -shu * Time.deltaTime)
+        else if (Input.GetAxis("Mouse X") < -swipeThreshold * Time.deltaTime && Input.GetAxis("Mouse Y") < -swipeThreshold * Time.deltaTime)
         {
             if (Math.Abs(Input.GetAxis("Mouse X")) > Math.Abs(Input.GetAxis("Mouse Y")))
             {
@@ -163,7 +163,7 @@ public class ScreenTouch : MonoBehaviour, IPool
                 }
             }
         }
-        else if (Input.GetAxis("Mouse X") < -shu * Time.deltaTime && Input.GetAxis("Mouse Y") > shu * Time.deltaTime)
+        else if (Input.GetAxis("Mouse X") < -swipeThreshold * Time.deltaTime && Input.GetAxis("Mouse Y") > swipeThreshold * Time.deltaTime)
         {
             if (Math.Abs(Input.GetAxis("Mouse X")) > Input.GetAxis("Mouse Y"))
             {
@@ -186,7 +186,7 @@ public class ScreenTouch : MonoBehaviour, IPool
                 }
             }
         }
-        else if (Input.GetAxis("Mouse X") < -shu * Time.deltaTime)
+        else if (Input.GetAxis("Mouse X") < -swipeThreshold * Time.deltaTime)
         {
             if (iemove == null)
             {
@@ -194,7 +194,7 @@ public class ScreenTouch : MonoBehaviour, IPool
                 StartCoroutine(iemove);
             }
         }
-        else if (Input.GetAxis("Mouse Y") < -shu * Time.deltaTime)
+        else if (Input.GetAxis("Mouse Y") < -swipeThreshold * Time.deltaTime)
         {
             if (iemove == null)
             {
@@ -202,7 +202,7 @@ public class ScreenTouch : MonoBehaviour, IPool
                 StartCoroutine(iemove);
             }
         }
-        else if (Input.GetAxis("Mouse Y") > shu * Time.deltaTime)
+        else if (Input.GetAxis("Mouse Y") > swipeThreshold * Time.deltaTime)
         {
             if (iemove == null)
             {
@@ -213,11 +213,11 @@ public class ScreenTouch : MonoBehaviour, IPool
 
     }
     /// <summary>
-    /// x is a direction code from 1 to 4. The single 2 in square is found in row-major order and
+    /// direction is a code from 1 to 4. The single 2 in square is found in row-major order and
     /// cleared. Each branch then writes 2 on the cell next to the wall it will stop at, so exactly
     /// one 2 exists between slides.
     /// </summary>
-    private IEnumerator IEmoveball(int x)
+    private IEnumerator IEmoveball(int direction)
     {
         int col = 0;
         int row = 0;
@@ -241,10 +241,10 @@ public class ScreenTouch : MonoBehaviour, IPool
         }
         LevelManager.Instance.square[row][col] = 0;
         bool isMove = true;
-        int cha = 1;
+        int distance = 1;
         // x1 counts tiles painted in this slide and drives the every-other-tile sound in move().
         x1 = 0;
-        if (x == 1)
+        if (direction == 1)
         {
             // The sound plays only if the last vibrating slide was in another direction. The flags
             // change only inside the isVibra block, so while isVibra is set they stay true and
@@ -262,13 +262,13 @@ public class ScreenTouch : MonoBehaviour, IPool
             soilpre2.SetActive(true);
             car.transform.eulerAngles = new Vector3(-90, 90, 90);
             int cols;
-            // Scan from the car toward the wall. cha is the distance to the wall, so the car
-            // crosses cha - 1 cells. Example: a wall 4 columns away gives cha 4 and 3 cells moved.
+            // Scan from the car toward the wall. distance counts the cells to the wall, so the car
+            // crosses distance - 1 cells. Example: a wall 4 columns away gives 4 and 3 cells moved.
             for (cols = col; cols >= 0; cols--)//检测移动终点   
             {
                 if (LevelManager.Instance.square[row][cols] == 1)
                 {
-                    cha = col - cols;
+                    distance = col - cols;
                     LevelManager.Instance.square[row][cols + 1] = 2;
                     break;
                 }
@@ -288,9 +288,9 @@ public class ScreenTouch : MonoBehaviour, IPool
 
                     if (isMove)
                     {
-                        // Runs once per slide. The stretch grows with distance: cha 5 gives X
+                        // Runs once per slide. The stretch grows with distance: 5 gives X
                         // scale 2.0 over 0.5 s. ZhuangQiang undoes it.
-                        car.transform.Find("car").DOScaleX(0.4f * cha, 0.1f * cha);
+                        car.transform.Find("car").DOScaleX(0.4f * distance, 0.1f * distance);
                         isMove = false;
                     }
                     yield return new WaitForSeconds(0.01f);
@@ -335,7 +335,7 @@ public class ScreenTouch : MonoBehaviour, IPool
             }
 
         }
-        else if (x == 2)
+        else if (direction == 2)
         {
             if (isRight)
             {
@@ -354,7 +354,7 @@ public class ScreenTouch : MonoBehaviour, IPool
   
                 if (LevelManager.Instance.square[row][cols] == 1)
                 {
-                    cha = cols - col;
+                    distance = cols - col;
                     LevelManager.Instance.square[row][cols - 1] = 2;
                     break;
 
@@ -376,7 +376,7 @@ public class ScreenTouch : MonoBehaviour, IPool
                     speed += 1.5f;
                     if (isMove)
                     {
-                        car.transform.Find("car").DOScaleX(0.4f * cha, 0.1f * cha);
+                        car.transform.Find("car").DOScaleX(0.4f * distance, 0.1f * distance);
                         isMove = false;
                     }
                     yield return new WaitForSeconds(0.01f);
@@ -414,7 +414,7 @@ public class ScreenTouch : MonoBehaviour, IPool
                 Destroy(soilpre3, 0.5f);
             }
         }
-        else if (x == 3)
+        else if (direction == 3)
         {
             if (isTop)
             {
@@ -430,7 +430,7 @@ public class ScreenTouch : MonoBehaviour, IPool
             {
                 if (LevelManager.Instance.square[rows][col] == 1)
                 {
-                    cha = row - rows;
+                    distance = row - rows;
                     LevelManager.Instance.square[rows + 1][col] = 2;
 
                     break;
@@ -453,7 +453,7 @@ public class ScreenTouch : MonoBehaviour, IPool
                     speed += 1.5f;
                     if (isMove)
                     {
-                        car.transform.Find("car").DOScaleX(0.4f * cha, 0.1f * cha);
+                        car.transform.Find("car").DOScaleX(0.4f * distance, 0.1f * distance);
                         isMove = false;
                     }
                     yield return new WaitForSeconds(0.01f);
@@ -489,7 +489,7 @@ public class ScreenTouch : MonoBehaviour, IPool
             }
 
         }
-        else if (x == 4)
+        else if (direction == 4)
         {
             if (isBottom)
             {
@@ -506,7 +506,7 @@ public class ScreenTouch : MonoBehaviour, IPool
             {
                 if (LevelManager.Instance.square[rows][col] == 1)
                 {
-                    cha = rows - row;
+                    distance = rows - row;
                     LevelManager.Instance.square[rows - 1][col] = 2;
                     break;
                 }
@@ -530,7 +530,7 @@ public class ScreenTouch : MonoBehaviour, IPool
                     speed += 1.5f;
                     if (isMove)
                     {
-                        car.transform.Find("car").DOScaleX(0.4f * cha, 0.1f * cha);
+                        car.transform.Find("car").DOScaleX(0.4f * distance, 0.1f * distance);
                         isMove = false;
                     }
                     yield return new WaitForSeconds(0.01f);
@@ -658,13 +658,13 @@ public class ScreenTouch : MonoBehaviour, IPool
     {
         // Held here, so a slide started during the fade keeps its own trail in soilpre2.
         GameObject trail = soilpre2;
-        float breakeTime = 0.45f;
+        float alpha = 0.45f;
       
-        while (breakeTime > 0.05f)
+        while (alpha > 0.05f)
         {
-            breakeTime -= Time.deltaTime;
+            alpha -= Time.deltaTime;
             if(trail!=null)
-            trail.transform.Find("Trail").GetComponent<TrailRenderer>().material.SetColor("_TintColor", new Color(1, 1, 1, breakeTime));
+            trail.transform.Find("Trail").GetComponent<TrailRenderer>().material.SetColor("_TintColor", new Color(1, 1, 1, alpha));
             yield return null;
         }
         yield return null;
