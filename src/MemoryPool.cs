@@ -10,7 +10,7 @@ public class MemoryPool : MonoBehaviour {
 		get{
 			if (_instance==null){
 				GameObject go=new GameObject("MemoryPool");
-				_instance=go.AddComponent<MemoryPool>() as MemoryPool;
+				_instance=go.AddComponent<MemoryPool>();
 				// An inactive holder hides every object parked under it.
 				go.SetActive(false);
 			}

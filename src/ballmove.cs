@@ -35,7 +35,7 @@ public class ballmove : MonoBehaviour, IPool
         blockpos = new List<Vector3>();
         RoadArr = new List<GameObject>();
         transform.position = new Vector3(-0.5f, 0.51f, 0.5f);
-        SetColor(transform.position);
+        PlaceRoad(transform.position);
         blockpos.Add(transform.position);
         // The step count grows with the inner area. With x = y = 8 it is 2 * 6 * 6 = 72 steps.
         for (int i = 0; i < 2 * (LevelManager.Instance.x - 2) * (LevelManager.Instance.y - 2); i++)
@@ -141,28 +141,28 @@ public class ballmove : MonoBehaviour, IPool
                 if (s == 1)
                 {
                     transform.position = new Vector3(transform.position.x + 1, transform.position.y, transform.position.z);
-                    SetColor(transform.position);
+                    PlaceRoad(transform.position);
                     blockpos.Add(transform.position);
 
                 }
                 else if (s == 2)
                 {
                     transform.position = new Vector3(transform.position.x - 1, transform.position.y, transform.position.z);
-                    SetColor(transform.position);
+                    PlaceRoad(transform.position);
                     blockpos.Add(transform.position);
 
                 }
                 else if (s == 3)
                 {
                     transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z - 1);
-                    SetColor(transform.position);
+                    PlaceRoad(transform.position);
                     blockpos.Add(transform.position);
 
                 }
                 else if (s == 4)
                 {
                     transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + 1);
-                    SetColor(transform.position);
+                    PlaceRoad(transform.position);
                     blockpos.Add(transform.position);
                 }
 
@@ -176,7 +176,7 @@ public class ballmove : MonoBehaviour, IPool
         
     }
 
-    void SetColor(Vector3 pos)
+    void PlaceRoad(Vector3 pos)
     {
         // Vector3 equality is exact here because every position is a half-integer reached by ±1
         // steps. Only a first visit gets a road piece. Revisits add nothing.
