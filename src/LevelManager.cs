@@ -374,9 +374,8 @@ public class LevelManager : MonoBehaviour, IPool
             reward.transform.Find("map").gameObject.SetActive(false);
             reward.transform.Find("Car").gameObject.SetActive(true);
 
-            Image re = reward.transform.Find("Car").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/car2", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = reward.transform.Find("Car").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/car2", typeof(Sprite)) as Sprite;
 
             reward.transform.Find("level").GetComponent<Text>().text =  "Lv10 GET";
         }
@@ -385,28 +384,25 @@ public class LevelManager : MonoBehaviour, IPool
             reward.transform.Find("map").gameObject.SetActive(true);
             reward.transform.Find("Car").gameObject.SetActive(false);
 
-            Image re = reward.transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/baocai", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = reward.transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/baocai", typeof(Sprite)) as Sprite;
             reward.transform.Find("level").GetComponent<Text>().text = "Lv15 GET";
         }
         else if (currentLevel <= 20)
         {
             reward.transform.Find("map").gameObject.SetActive(true);
             reward.transform.Find("Car").gameObject.SetActive(false);
-            Image re = reward.transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/boluo", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = reward.transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/boluo", typeof(Sprite)) as Sprite;
             reward.transform.Find("level").GetComponent<Text>().text = "Lv20 GET";
         }
         else if (currentLevel <= 25)
         {
             reward.transform.Find("map").gameObject.SetActive(false);
             reward.transform.Find("Car").gameObject.SetActive(true);
-            Image re = reward.transform.Find("Car").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/car4", typeof(Sprite)) as Sprite;
+            Image image = reward.transform.Find("Car").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/car4", typeof(Sprite)) as Sprite;
             Debug.Log(123);
-            re.sprite = re_1;
 
             reward.transform.Find("level").GetComponent<Text>().text ="Lv25 GET";
         }
@@ -415,9 +411,8 @@ public class LevelManager : MonoBehaviour, IPool
             reward.transform.Find("map").gameObject.SetActive(true);
             reward.transform.Find("Car").gameObject.SetActive(false);
 
-            Image re = reward.transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/juzi", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = reward.transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/juzi", typeof(Sprite)) as Sprite;
             reward.transform.Find("level").GetComponent<Text>().text = "Lv35 GET";
         }
         else if (currentLevel <= 45)
@@ -425,9 +420,8 @@ public class LevelManager : MonoBehaviour, IPool
             reward.transform.Find("map").gameObject.SetActive(true);
             reward.transform.Find("Car").gameObject.SetActive(false);
 
-            Image re = reward.transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/mogu", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = reward.transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/mogu", typeof(Sprite)) as Sprite;
             reward.transform.Find("level").GetComponent<Text>().text = "Lv45 GET";
         }
         else if (currentLevel <= 55)
@@ -435,9 +429,8 @@ public class LevelManager : MonoBehaviour, IPool
             reward.transform.Find("map").gameObject.SetActive(true);
             reward.transform.Find("Car").gameObject.SetActive(false);
 
-            Image re = reward.transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/nangua", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = reward.transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/nangua", typeof(Sprite)) as Sprite;
             reward.transform.Find("level").GetComponent<Text>().text = "Lv55 GET";
         }
         else if (currentLevel <= 65)
@@ -445,9 +438,8 @@ public class LevelManager : MonoBehaviour, IPool
             reward.transform.Find("map").gameObject.SetActive(true);
             reward.transform.Find("Car").gameObject.SetActive(false);
 
-            Image re = reward.transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/pingguo", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = reward.transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/pingguo", typeof(Sprite)) as Sprite;
             reward.transform.Find("level").GetComponent<Text>().text = "Lv65 GET";
         }
         else if (currentLevel <= 70)
@@ -455,9 +447,8 @@ public class LevelManager : MonoBehaviour, IPool
             reward.transform.Find("map").gameObject.SetActive(false);
             reward.transform.Find("Car").gameObject.SetActive(true);
 
-            Image re = reward.transform.Find("Car").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/car10", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = reward.transform.Find("Car").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/car10", typeof(Sprite)) as Sprite;
             reward.transform.Find("level").GetComponent<Text>().text = "Lv70 GET";
         }
         else if (currentLevel <= 80)
@@ -465,9 +456,8 @@ public class LevelManager : MonoBehaviour, IPool
             reward.transform.Find("map").gameObject.SetActive(true);
             reward.transform.Find("Car").gameObject.SetActive(false);
 
-            Image re = reward.transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/taozi", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = reward.transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/taozi", typeof(Sprite)) as Sprite;
             reward.transform.Find("level").GetComponent<Text>().text = "Lv80 GET";
         }
         else if (currentLevel <= 90)
@@ -475,9 +465,8 @@ public class LevelManager : MonoBehaviour, IPool
             reward.transform.Find("map").gameObject.SetActive(true);
             reward.transform.Find("Car").gameObject.SetActive(false);
 
-            Image re = reward.transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/xigua", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = reward.transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/xigua", typeof(Sprite)) as Sprite;
             reward.transform.Find("level").GetComponent<Text>().text = "Lv90 GET";
         }
 
@@ -491,9 +480,8 @@ public class LevelManager : MonoBehaviour, IPool
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").gameObject.SetActive(false);
        
 
-                Image re = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").GetComponent<Image>();
-                Sprite re_1 = Resources.Load("Shop/car2", typeof(Sprite)) as Sprite;
-                re.sprite = re_1;
+                Image image = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").GetComponent<Image>();
+                image.sprite = Resources.Load("Shop/car2", typeof(Sprite)) as Sprite;
             PlayerPrefs.SetInt("car2", 1);
             PlayerPrefs.Save();
             is11 = true;
@@ -505,9 +493,8 @@ public class LevelManager : MonoBehaviour, IPool
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").gameObject.SetActive(true);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").gameObject.SetActive(false);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").gameObject.SetActive(true);
-            Image re = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/baocai", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/baocai", typeof(Sprite)) as Sprite;
             is16 = true;
         }
         else if (currentLevel == 21 && !is21)
@@ -515,9 +502,8 @@ public class LevelManager : MonoBehaviour, IPool
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").gameObject.SetActive(true);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").gameObject.SetActive(false);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").gameObject.SetActive(true);
-            Image re = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/boluo", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/boluo", typeof(Sprite)) as Sprite;
             is21 = true;
 
         }
@@ -528,9 +514,8 @@ public class LevelManager : MonoBehaviour, IPool
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").gameObject.SetActive(false);
 
             
-            Image re = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/car4", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/car4", typeof(Sprite)) as Sprite;
             PlayerPrefs.SetInt("car4", 1);
             PlayerPrefs.Save();
             is26 = true;
@@ -542,9 +527,8 @@ public class LevelManager : MonoBehaviour, IPool
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").gameObject.SetActive(true);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").gameObject.SetActive(false);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").gameObject.SetActive(true);
-            Image re = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/juzi", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/juzi", typeof(Sprite)) as Sprite;
             is36 = true;
 
         }
@@ -553,9 +537,8 @@ public class LevelManager : MonoBehaviour, IPool
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").gameObject.SetActive(true);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").gameObject.SetActive(false);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").gameObject.SetActive(true);
-            Image re = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/mogu", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/mogu", typeof(Sprite)) as Sprite;
             is46 = true;
 
         }
@@ -564,9 +547,8 @@ public class LevelManager : MonoBehaviour, IPool
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").gameObject.SetActive(true);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").gameObject.SetActive(false);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").gameObject.SetActive(true);
-            Image re = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/nangua", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/nangua", typeof(Sprite)) as Sprite;
             is56 = true;
 
         }
@@ -575,9 +557,8 @@ public class LevelManager : MonoBehaviour, IPool
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").gameObject.SetActive(true);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").gameObject.SetActive(false);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").gameObject.SetActive(true);
-            Image re = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/pingguo", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/pingguo", typeof(Sprite)) as Sprite;
             is66 = true;
 
         }
@@ -588,9 +569,8 @@ public class LevelManager : MonoBehaviour, IPool
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").gameObject.SetActive(false);
 
            
-                Image re = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").GetComponent<Image>();
-                Sprite re_1 = Resources.Load("Shop/car10", typeof(Sprite)) as Sprite;
-                re.sprite = re_1;
+                Image image = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").GetComponent<Image>();
+                image.sprite = Resources.Load("Shop/car10", typeof(Sprite)) as Sprite;
             PlayerPrefs.SetInt("car10", 1);
             PlayerPrefs.Save();
             is71 = true;
@@ -602,9 +582,8 @@ public class LevelManager : MonoBehaviour, IPool
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").gameObject.SetActive(true);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").gameObject.SetActive(false);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").gameObject.SetActive(true);
-            Image re = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/taozi", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/taozi", typeof(Sprite)) as Sprite;
             is81 = true;
 
         }
@@ -613,9 +592,8 @@ public class LevelManager : MonoBehaviour, IPool
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").gameObject.SetActive(true);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("car").gameObject.SetActive(false);
             GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").gameObject.SetActive(true);
-            Image re = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
-            Sprite re_1 = Resources.Load("Shop/xigua", typeof(Sprite)) as Sprite;
-            re.sprite = re_1;
+            Image image = GameObject.Find("CanvasGlobal").transform.Find("GetCar").transform.Find("map").GetComponent<Image>();
+            image.sprite = Resources.Load("Shop/xigua", typeof(Sprite)) as Sprite;
             is91 = true;
 
         }
@@ -685,7 +663,7 @@ public class LevelManager : MonoBehaviour, IPool
         // While the shop is open, its camera drifts along +x at 10 units per second.
         if (GameObject.Find("CanvasGlobal").transform.Find("CarShop").gameObject.activeInHierarchy && shopcamera.gameObject.activeInHierarchy)
         {
-            GameObject.Find("ShopCamera").transform.position += new Vector3(10, 0, 00) * Time.deltaTime * 1f;
+            GameObject.Find("ShopCamera").transform.position += new Vector3(10, 0, 0) * Time.deltaTime;
         }
     }
     private void Start()
@@ -907,7 +885,7 @@ public class LevelManager : MonoBehaviour, IPool
 
         }
     }
-    public void GenerateLevel(int i)
+    public void GenerateLevel(int skin)
     {
         // Scale is divided by 10 because a Unity plane is 10 units wide. The shadow is half a cell
         // wider than the field.
@@ -945,7 +923,7 @@ public class LevelManager : MonoBehaviour, IPool
             {
                 // square records cube-like cells as 1, the car as 2 and crops as 3. Other cell
                 // types stay 0.
-                if (levelSquaresFile[row * maxCols + col].block == SquareTypes.EMPTY || levelSquaresFile[row * maxCols + col].block == SquareTypes.TREE || levelSquaresFile[row * maxCols + col].block == SquareTypes.ICE)
+                if (levelSquaresFile[row * maxCols + col].block == SquareTypes.CUBE || levelSquaresFile[row * maxCols + col].block == SquareTypes.TREE || levelSquaresFile[row * maxCols + col].block == SquareTypes.ICE)
                 {
                     CreateCube(col, row);
                     square[row][col] = 1;
@@ -958,7 +936,7 @@ public class LevelManager : MonoBehaviour, IPool
                 else if (levelSquaresFile[row * maxCols + col].block == SquareTypes.GROW)
                 {
                     
-                    CreateGrow(col, row, i);
+                    CreateGrow(col, row, skin);
                     square[row][col] = 3;
                 }
             }
@@ -1002,7 +980,7 @@ public class LevelManager : MonoBehaviour, IPool
         // One cube is drawn from pool 1 for every cube-like cell, whatever its type. A pooled
         // object is reused as is, instead of the tree or ice prefab.
         Cube c = MemoryPool.OutMemoryPool<Cube>(1, father);
-        if (levelSquaresFile[row * maxCols + col].block == SquareTypes.EMPTY)
+        if (levelSquaresFile[row * maxCols + col].block == SquareTypes.CUBE)
         {
             if (c == null)
             {
@@ -1052,7 +1030,7 @@ public class LevelManager : MonoBehaviour, IPool
         squaresArray[row * maxCols + col] = squarePrefab.GetComponent<Cube>();
         squarePrefab.GetComponent<Cube>().row = row;
         squarePrefab.GetComponent<Cube>().col = col;
-        squarePrefab.GetComponent<Cube>().type = SquareTypes.EMPTY;
+        squarePrefab.GetComponent<Cube>().type = SquareTypes.CUBE;
     }
     private void CreateCar(int col, int row)
     {
@@ -1064,7 +1042,7 @@ public class LevelManager : MonoBehaviour, IPool
         SquarePos[row * maxCols + col] = road.transform;
 
     }
-    private void CreateGrow(int col, int row ,int i)
+    private void CreateGrow(int col, int row ,int skin)
     {
         GameObject squarePrefab = null;
         // Crops are pooled per target, using the Target value as the pool id.
@@ -1076,10 +1054,10 @@ public class LevelManager : MonoBehaviour, IPool
         {
             if (c == null)
             {
-                squarePrefab = Instantiate(growpre[i]);
+                squarePrefab = Instantiate(growpre[skin]);
                 // Non-default skins are reset to white so their own texture shows without the
                 // field tint.
-                if (i != 0)
+                if (skin != 0)
                 {
                     squarePrefab.GetComponent<MeshRenderer>().material.SetColor("_Color", new Color(1f, 1f, 1f));
                 }
@@ -1186,7 +1164,7 @@ public class LevelManager : MonoBehaviour, IPool
     private IEnumerator IEDestroyGrow(int i)
     {
 
-        GameObject Glass;
+        GameObject effect;
         if (target == Target.YellowGrow)
         {
             // Only the default skin turns on the soil trail. Other skins still get their own
@@ -1196,26 +1174,26 @@ public class LevelManager : MonoBehaviour, IPool
                 ScreenTouch.Instance.soilpre.gameObject.SetActive(true);
                 ScreenTouch.Instance.soilpre.transform.Find("Glass_01").gameObject.SetActive(true);
             }
-            Glass = Instantiate(texiao[growno]);
-            Glass.transform.position = GrowArr[i].transform.position;
+            effect = Instantiate(texiao[growno]);
+            effect.transform.position = GrowArr[i].transform.position;
         }
         else if (target == Target.XIANRENZHANG)
         {
             car.transform.Find("Effect").transform.Find("Soil").gameObject.SetActive(true);
-            Glass = Instantiate(texiao[1]);
-            Glass.transform.position = GrowArr[i].transform.position;
+            effect = Instantiate(texiao[1]);
+            effect.transform.position = GrowArr[i].transform.position;
         }
         else if (target == Target.ICE)
         {
             car.transform.Find("Effect").transform.Find("Soil").gameObject.SetActive(true);
-            Glass = Instantiate(texiao[2]);
-            Glass.transform.position = GrowArr[i].transform.position;
+            effect = Instantiate(texiao[2]);
+            effect.transform.position = GrowArr[i].transform.position;
         }
         else
         {
             car.transform.Find("Effect").transform.Find("Soil").gameObject.SetActive(true);
-            Glass = Instantiate(texiao[3]);
-            Glass.transform.position = GrowArr[i].transform.position;
+            effect = Instantiate(texiao[3]);
+            effect.transform.position = GrowArr[i].transform.position;
         }
         // The crop is destroyed, not returned to MemoryPool, and its GrowArr slot keeps a
         // destroyed reference.
@@ -1246,7 +1224,7 @@ public class LevelManager : MonoBehaviour, IPool
 
         // The clearing effect lives for 0.5 s and is removed whether or not the halfway branch
         // ran.
-        Destroy(Glass);
+        Destroy(effect);
 
 
 
@@ -1287,8 +1265,8 @@ public class LevelManager : MonoBehaviour, IPool
             // A missing level file falls back to a random level. Range's upper bound is exclusive,
             // so this picks 8 to 110. If that file is missing too, nothing is parsed and
             // levelLoaded stays false.
-            int currentLevel1 = UnityEngine.Random.Range(8, 111);
-             textAsset = Resources.Load("Levels/" +currentLevel1) as TextAsset;
+            int randomLevel = UnityEngine.Random.Range(8, 111);
+             textAsset = Resources.Load("Levels/" +randomLevel) as TextAsset;
            
         }
 
@@ -1339,10 +1317,10 @@ public class LevelManager : MonoBehaviour, IPool
             }
             else if (row.StartsWith("TARGET "))
             {
-                string dimensions = row.Replace("TARGET", string.Empty).Trim();
+                string targetValue = row.Replace("TARGET", string.Empty).Trim();
                 // The number is cast straight to Target, so it follows the enum's declaration
                 // order (0 is YellowGrow).
-                target = (Target)int.Parse(dimensions.ToString());
+                target = (Target)int.Parse(targetValue);
             }
             else if (row.StartsWith("LIMIT "))
             {
