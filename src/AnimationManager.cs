@@ -100,79 +100,68 @@ public class AnimationManager : MonoBehaviour,IPool
         {
             GameObject.Find("CanvasGlobal").transform.Find("Car").gameObject.SetActive(true);
             Image canvasImage = GameObject.Find("CanvasGlobal").transform.Find("Car").transform.Find("car").GetComponent<Image>();
-            Sprite para = Resources.Load("Shop/car2", typeof(Sprite)) as Sprite;
-            canvasImage.sprite = para;
+            canvasImage.sprite = Resources.Load("Shop/car2", typeof(Sprite)) as Sprite;
         }
         else if (LevelManager.Instance.currentLevel <= 15)
         {
             Debug.Log(456);
             GameObject.Find("CanvasGlobal").transform.Find("Map").gameObject.SetActive(true);
             Image canvasImage = GameObject.Find("CanvasGlobal").transform.Find("Map").transform.Find("car").GetComponent<Image>();
-            Sprite para = Resources.Load("Shop/baocai", typeof(Sprite)) as Sprite;
-            canvasImage.sprite = para;
+            canvasImage.sprite = Resources.Load("Shop/baocai", typeof(Sprite)) as Sprite;
         }
         else if (LevelManager.Instance.currentLevel <= 20)
         {
             GameObject.Find("CanvasGlobal").transform.Find("Map").gameObject.SetActive(true);
             Image canvasImage = GameObject.Find("CanvasGlobal").transform.Find("Map").transform.Find("car").GetComponent<Image>();
-            Sprite para = Resources.Load("Shop/boluo", typeof(Sprite)) as Sprite;
-            canvasImage.sprite = para;
+            canvasImage.sprite = Resources.Load("Shop/boluo", typeof(Sprite)) as Sprite;
         }
         else if (LevelManager.Instance.currentLevel <= 25)
         {
             GameObject.Find("CanvasGlobal").transform.Find("Car").gameObject.SetActive(true);
             Image canvasImage = GameObject.Find("CanvasGlobal").transform.Find("Car").transform.Find("car").GetComponent<Image>();
-            Sprite para = Resources.Load("Shop/car4", typeof(Sprite)) as Sprite;
-            canvasImage.sprite = para;
+            canvasImage.sprite = Resources.Load("Shop/car4", typeof(Sprite)) as Sprite;
         }
         else if (LevelManager.Instance.currentLevel <= 35)
         {
             GameObject.Find("CanvasGlobal").transform.Find("Map").gameObject.SetActive(true);
             Image canvasImage = GameObject.Find("CanvasGlobal").transform.Find("Map").transform.Find("car").GetComponent<Image>();
-            Sprite para = Resources.Load("Shop/juzi", typeof(Sprite)) as Sprite;
-            canvasImage.sprite = para;
+            canvasImage.sprite = Resources.Load("Shop/juzi", typeof(Sprite)) as Sprite;
         }
         else if (LevelManager.Instance.currentLevel <= 45)
         {
             GameObject.Find("CanvasGlobal").transform.Find("Map").gameObject.SetActive(true);
             Image canvasImage = GameObject.Find("CanvasGlobal").transform.Find("Map").transform.Find("car").GetComponent<Image>();
-            Sprite para = Resources.Load("Shop/mogu", typeof(Sprite)) as Sprite;
-            canvasImage.sprite = para;
+            canvasImage.sprite = Resources.Load("Shop/mogu", typeof(Sprite)) as Sprite;
         }
         else if (LevelManager.Instance.currentLevel <= 55)
         {
             GameObject.Find("CanvasGlobal").transform.Find("Map").gameObject.SetActive(true);
             Image canvasImage = GameObject.Find("CanvasGlobal").transform.Find("Map").transform.Find("car").GetComponent<Image>();
-            Sprite para = Resources.Load("Shop/nangua", typeof(Sprite)) as Sprite;
-            canvasImage.sprite = para;
+            canvasImage.sprite = Resources.Load("Shop/nangua", typeof(Sprite)) as Sprite;
         }
         else if (LevelManager.Instance.currentLevel <= 65)
         {
             GameObject.Find("CanvasGlobal").transform.Find("Map").gameObject.SetActive(true);
             Image canvasImage = GameObject.Find("CanvasGlobal").transform.Find("Map").transform.Find("car").GetComponent<Image>();
-            Sprite para = Resources.Load("Shop/pingguo", typeof(Sprite)) as Sprite;
-            canvasImage.sprite = para;
+            canvasImage.sprite = Resources.Load("Shop/pingguo", typeof(Sprite)) as Sprite;
         }
         else if (LevelManager.Instance.currentLevel <= 70)
         {
             GameObject.Find("CanvasGlobal").transform.Find("Car").gameObject.SetActive(true);
             Image canvasImage = GameObject.Find("CanvasGlobal").transform.Find("Car").transform.Find("car").GetComponent<Image>();
-            Sprite para = Resources.Load("Shop/car10", typeof(Sprite)) as Sprite;
-            canvasImage.sprite = para;
+            canvasImage.sprite = Resources.Load("Shop/car10", typeof(Sprite)) as Sprite;
         }
         else if (LevelManager.Instance.currentLevel <= 80)
         {
             GameObject.Find("CanvasGlobal").transform.Find("Map").gameObject.SetActive(true);
             Image canvasImage = GameObject.Find("CanvasGlobal").transform.Find("Map").transform.Find("car").GetComponent<Image>();
-            Sprite para = Resources.Load("Shop/taozi", typeof(Sprite)) as Sprite;
-            canvasImage.sprite = para;
+            canvasImage.sprite = Resources.Load("Shop/taozi", typeof(Sprite)) as Sprite;
         }
         else if (LevelManager.Instance.currentLevel <= 90)
         {
             GameObject.Find("CanvasGlobal").transform.Find("Map").gameObject.SetActive(true);
             Image canvasImage = GameObject.Find("CanvasGlobal").transform.Find("Map").transform.Find("car").GetComponent<Image>();
-            Sprite para = Resources.Load("Shop/xigua", typeof(Sprite)) as Sprite;
-            canvasImage.sprite = para;
+            canvasImage.sprite = Resources.Load("Shop/xigua", typeof(Sprite)) as Sprite;
         }
     }
     public void OpenShop()
@@ -192,14 +181,12 @@ public class AnimationManager : MonoBehaviour,IPool
         {
             if (games.transform.GetChild(i).name == PlayerPrefs.GetString("carr"))
             {
-                Image Dsf = games.transform.GetChild(i).transform.Find("unlock").GetComponent<Image>();
-                Sprite wpk24 = Resources.Load("Shop/矩形 8 拷贝 3", typeof(Sprite)) as Sprite;
-                Image Ewf = games.transform.GetChild(i).transform.Find("lock").transform.Find("name_img").GetComponent<Image>();
-                Sprite wpk23 = Resources.Load("Shop/图层 58", typeof(Sprite)) as Sprite;
+                Image frame = games.transform.GetChild(i).transform.Find("unlock").GetComponent<Image>();
+                Image namePlate = games.transform.GetChild(i).transform.Find("lock").transform.Find("name_img").GetComponent<Image>();
                 
 
-                Dsf.sprite = wpk24;
-                Ewf.sprite = wpk23;
+                frame.sprite = Resources.Load("Shop/矩形 8 拷贝 3", typeof(Sprite)) as Sprite;
+                namePlate.sprite = Resources.Load("Shop/图层 58", typeof(Sprite)) as Sprite;
             }
 
             // A car whose own PlayerPrefs key equals 1 is owned, either bought with gems or, for
@@ -213,9 +200,8 @@ public class AnimationManager : MonoBehaviour,IPool
             {
 
                 games.transform.GetChild(i).transform.Find("gou").gameObject.SetActive(true);
-                Image Dsf = games.transform.GetChild(i).transform.Find("unlock").GetComponent<Image>();
-                Sprite wpk24 = Resources.Load("Shop/矩形 8 2贝 3", typeof(Sprite)) as Sprite;
-                Dsf.sprite = wpk24;
+                Image frame = games.transform.GetChild(i).transform.Find("unlock").GetComponent<Image>();
+                frame.sprite = Resources.Load("Shop/矩形 8 2贝 3", typeof(Sprite)) as Sprite;
                 // car_1 is hidden first, then the model for the car in use is turned on.
                 GameObject.Find("Map/che/car").transform.Find("car_" + 1).gameObject.SetActive(false);
                 GameObject.Find("Map/che/car").transform.Find("car_" + (i + 1)).gameObject.SetActive(true);
@@ -316,7 +302,7 @@ public class AnimationManager : MonoBehaviour,IPool
         Destroy(LevelManager.Instance.road);
         // The next level is one above the saved OpenLevel, not the in-memory currentLevel. It is
         // written back before LoadLevel is called.
-        LevelManager.Instance.currentLevel = PlayerPrefs.GetInt("OpenLevel"); ;
+        LevelManager.Instance.currentLevel = PlayerPrefs.GetInt("OpenLevel");
         LevelManager.Instance.currentLevel += 1;
         PlayerPrefs.SetInt("OpenLevel",LevelManager.Instance.currentLevel);
         PlayerPrefs.Save();
@@ -680,20 +666,20 @@ public class AnimationManager : MonoBehaviour,IPool
     }
 
     /// <summary>
-    /// Star's object name, "1" to "5", picks the rating. LevelManager's Star list needs at least
+    /// The star's object name, "1" to "5", picks the rating. LevelManager's Star list needs at least
     /// five entries.
     /// </summary>
-    public void evaluate(GameObject Star)
+    public void evaluate(GameObject star)
     {
         int i = 0;
-        if (Star.name == "5")
+        if (star.name == "5")
         {
             for (i = 0; i < 5; i++)
             {
                 LevelManager.Instance.Star[i].gameObject.SetActive(true);
             }
         }
-        else if (Star.name == "4")
+        else if (star.name == "4")
         {
             for (i = 0; i < 4; i++)
             {
@@ -702,7 +688,7 @@ public class AnimationManager : MonoBehaviour,IPool
 
             LevelManager.Instance.Star[4].gameObject.SetActive(false);
         }
-        else if (Star.name == "3")
+        else if (star.name == "3")
         {
             for (i = 0; i < 3; i++)
             {
@@ -712,7 +698,7 @@ public class AnimationManager : MonoBehaviour,IPool
             LevelManager.Instance.Star[4].gameObject.SetActive(false);
             LevelManager.Instance.Star[3].gameObject.SetActive(false);
         }
-        else if (Star.name == "2")
+        else if (star.name == "2")
         {
             for (i = 4; i > 1; i--)
             {
@@ -723,7 +709,7 @@ public class AnimationManager : MonoBehaviour,IPool
             i = 2;
 
         }
-        else if (Star.name == "1")
+        else if (star.name == "1")
         {
             for (i = 4; i > 0; i--)
             {
@@ -754,27 +740,27 @@ public class AnimationManager : MonoBehaviour,IPool
     {
         yield return new WaitForSeconds(0.2f);
         transform.Find("Image").gameObject.SetActive(false);        
-        var name = "";
+        var prize = "";
         // Levels 11, 26 and 71 are each one above the car thresholds 10, 25 and 70, so they fly
         // the car image. Every other level flies the map image.
         if (LevelManager.Instance.currentLevel == 11 || LevelManager.Instance.currentLevel == 26||LevelManager.Instance.currentLevel==71)
         {
-            name = "car";
+            prize = "car";
         }
         else
         {
-            name = "map";
+            prize = "map";
         }
-        gameObject.transform.Find(name).transform.DOMove(InitScript.instance.shop.transform.position, 0.45f);
-        gameObject.transform.Find(name).transform.DOScale(new Vector3(0.3f, 0.3f, 0.3f), 0.4f);
-        gameObject.transform.Find(name).transform.GetComponent<Image>().DOFade(0f, 0.5f);
+        gameObject.transform.Find(prize).transform.DOMove(InitScript.instance.shop.transform.position, 0.45f);
+        gameObject.transform.Find(prize).transform.DOScale(new Vector3(0.3f, 0.3f, 0.3f), 0.4f);
+        gameObject.transform.Find(prize).transform.GetComponent<Image>().DOFade(0f, 0.5f);
         yield return new WaitForSeconds(0.6f);
         gameObject.transform.Find("Image").transform.DOScale(new Vector3(1f, 1f, 1f), 0.01f);
         transform.Find("Image").gameObject.SetActive(true);
         // (2, 41, 0) is the resting local position the image returns to after its flight.
-        gameObject.transform.Find(name).transform.localPosition = new Vector3(2f, 41f, 0f);
-        gameObject.transform.Find(name).transform.DOScale(new Vector3(1f, 1f, 1f), 0.01f);
-        gameObject.transform.Find(name).transform.GetComponent<Image>().DOFade(1f, 0.01f);
+        gameObject.transform.Find(prize).transform.localPosition = new Vector3(2f, 41f, 0f);
+        gameObject.transform.Find(prize).transform.DOScale(new Vector3(1f, 1f, 1f), 0.01f);
+        gameObject.transform.Find(prize).transform.GetComponent<Image>().DOFade(1f, 0.01f);
         // The rate panel appears after every reward until Evaluate stores evaluate = 1.
         if (PlayerPrefs.GetInt("evaluate") == 0)
         {
@@ -816,10 +802,10 @@ public class AnimationManager : MonoBehaviour,IPool
     }
 
     /// <summary>
-    /// Eight gem copies fly from zss to the zslist slots, so at least eight slots are needed. The
+    /// Eight gem copies fly from gem to the zslist slots, so at least eight slots are needed. The
     /// panel closes 1.75 s later. share = 1 is saved as soon as ShareOther has been called.
     /// </summary>
-    public void Share(GameObject zss)
+    public void Share(GameObject gem)
     {
         Sound.Instance.PlaySound(Sound.Instance.getZuan);
 
@@ -829,10 +815,10 @@ public class AnimationManager : MonoBehaviour,IPool
         for (int i = 0; i < 8; i++)
         {
 
-            GameObject zsss = Instantiate(zss, GameObject.Find("CanvasGlobal").transform.Find("Share"));
-            zsss.transform.position = zss.transform.position;
-            zsss.transform.DOMove(zslist[i].transform.position, 0.25f);
-            StartCoroutine(IEmovez11(zsss));
+            GameObject copy = Instantiate(gem, GameObject.Find("CanvasGlobal").transform.Find("Share"));
+            copy.transform.position = gem.transform.position;
+            copy.transform.DOMove(zslist[i].transform.position, 0.25f);
+            StartCoroutine(IEmovez11(copy));
 
         }
         StartCoroutine(IECloseRewards());
@@ -847,7 +833,7 @@ public class AnimationManager : MonoBehaviour,IPool
         // Both texts must hold plain integers, or int.Parse throws before any payment opens.
         int num = int.Parse(pack.transform.Find("num").GetComponent<Text>().text);
 
-        float price = int.Parse(pack.transform.Find("buy").transform.Find("price").GetComponent<Text>().text.ToString());
+        float price = int.Parse(pack.transform.Find("buy").transform.Find("price").GetComponent<Text>().text);
         // The pack's object name, Pack1 to Pack6, picks the product id. Other names open nothing.
         if (pack.name == "Pack1")
         {
@@ -953,8 +939,8 @@ public class AnimationManager : MonoBehaviour,IPool
             if (games.transform.childCount > carNum)
             {
                 SpendGem(500);
-                Transform GO = games.transform.GetChild(carNum);
-                GO.Find("lock").gameObject.SetActive(false);
+                Transform tile = games.transform.GetChild(carNum);
+                tile.Find("lock").gameObject.SetActive(false);
                 carNum++;
                 PlayerPrefs.SetInt("Car", carNum);
                 PlayerPrefs.Save();
@@ -1028,8 +1014,7 @@ public class AnimationManager : MonoBehaviour,IPool
                     games.transform.Find(PlayerPrefs.GetString("carr")).transform.Find("lock").gameObject.SetActive(false);
                     GameObject.Find("CanvasGlobal/CarShop").transform.Find("no1").gameObject.SetActive(true);
                     Image canvasImage = GameObject.Find("CanvasGlobal/CarShop/no1/car").GetComponent<Image>();
-                    Sprite para = Resources.Load("Shop/" + PlayerPrefs.GetString("carr"), typeof(Sprite)) as Sprite;
-                    canvasImage.sprite = para;
+                    canvasImage.sprite = Resources.Load("Shop/" + PlayerPrefs.GetString("carr"), typeof(Sprite)) as Sprite;
                     PlayerPrefs.SetInt(PlayerPrefs.GetString("carr"), 1);
                     PlayerPrefs.Save();
                 }
@@ -1139,21 +1124,20 @@ public class AnimationManager : MonoBehaviour,IPool
                 // is overwritten at the end of the branch.
                 if (PlayerPrefs.GetString("carr") != string.Empty && PlayerPrefs.GetString("carrs") != string.Empty)
                 {
-                    Image Dsff = games.transform.Find(PlayerPrefs.GetString("carr")).transform.Find("lock").transform.Find("name_img").GetComponent<Image>();
-                    Image Dsff2 = games.transform.Find(PlayerPrefs.GetString("carrs")).transform.Find("lock").transform.Find("name_img").GetComponent<Image>();
-                    Sprite wpk23f = Resources.Load("Shop/图层 58", typeof(Sprite)) as Sprite;
-                    Dsff.sprite = wpk23f;
-                    Dsff2.sprite = wpk23f;
-                    Image Dsg = games.transform.Find(PlayerPrefs.GetString("carr")).transform.Find("unlock").GetComponent<Image>();
-                    Image Dsg2 = games.transform.Find(PlayerPrefs.GetString("carrs")).transform.Find("unlock").GetComponent<Image>();
-                    Sprite wpk24g = Resources.Load("Shop/矩形 8 拷贝 3", typeof(Sprite)) as Sprite;
-                    Dsg.sprite = wpk24g;
-                    Dsg2.sprite = wpk24g;
+                    Image lastNamePlate = games.transform.Find(PlayerPrefs.GetString("carr")).transform.Find("lock").transform.Find("name_img").GetComponent<Image>();
+                    Image usedNamePlate = games.transform.Find(PlayerPrefs.GetString("carrs")).transform.Find("lock").transform.Find("name_img").GetComponent<Image>();
+                    Sprite plainNamePlate = Resources.Load("Shop/图层 58", typeof(Sprite)) as Sprite;
+                    lastNamePlate.sprite = plainNamePlate;
+                    usedNamePlate.sprite = plainNamePlate;
+                    Image lastFrame = games.transform.Find(PlayerPrefs.GetString("carr")).transform.Find("unlock").GetComponent<Image>();
+                    Image usedFrame = games.transform.Find(PlayerPrefs.GetString("carrs")).transform.Find("unlock").GetComponent<Image>();
+                    Sprite plainFrame = Resources.Load("Shop/矩形 8 拷贝 3", typeof(Sprite)) as Sprite;
+                    lastFrame.sprite = plainFrame;
+                    usedFrame.sprite = plainFrame;
                 }
 
-                Image Ds = gameObject.transform.Find("lock").transform.Find("name_img").GetComponent<Image>();
-                Sprite wpk23 = Resources.Load("Shop/wpk-xz2", typeof(Sprite)) as Sprite;
-                Ds.sprite = wpk23;
+                Image namePlate = gameObject.transform.Find("lock").transform.Find("name_img").GetComponent<Image>();
+                namePlate.sprite = Resources.Load("Shop/wpk-xz2", typeof(Sprite)) as Sprite;
 
                 // The old preview models and name labels are hidden here, so only the tapped car's
                 // model and label stay visible after the last two lines.
@@ -1173,20 +1157,19 @@ public class AnimationManager : MonoBehaviour,IPool
                 JIESUObut.GetComponent<Text>().color = new Color(1f, 1f, 1f);
                 if (PlayerPrefs.GetString("carr") != string.Empty && PlayerPrefs.GetString("carrs") != string.Empty)
                 {
-                    Image Dsa = games.transform.Find(PlayerPrefs.GetString("carr")).transform.Find("unlock").GetComponent<Image>();
-                    Image Dsa2 = games.transform.Find(PlayerPrefs.GetString("carrs")).transform.Find("unlock").GetComponent<Image>();
-                    Sprite wpk24 = Resources.Load("Shop/矩形 8 拷贝 3", typeof(Sprite)) as Sprite;
-                    Dsa.sprite = wpk24;
-                    Dsa2.sprite = wpk24;
-                    Image Da = games.transform.Find(PlayerPrefs.GetString("carr")).transform.Find("lock").transform.Find("name_img").GetComponent<Image>();
-                    Image Da2 = games.transform.Find(PlayerPrefs.GetString("carrs")).transform.Find("lock").transform.Find("name_img").GetComponent<Image>();
-                    Sprite wpk23 = Resources.Load("Shop/图层 58", typeof(Sprite)) as Sprite;
-                    Da.sprite = wpk23;
-                    Da2.sprite = wpk23;
+                    Image lastFrame = games.transform.Find(PlayerPrefs.GetString("carr")).transform.Find("unlock").GetComponent<Image>();
+                    Image usedFrame = games.transform.Find(PlayerPrefs.GetString("carrs")).transform.Find("unlock").GetComponent<Image>();
+                    Sprite plainFrame = Resources.Load("Shop/矩形 8 拷贝 3", typeof(Sprite)) as Sprite;
+                    lastFrame.sprite = plainFrame;
+                    usedFrame.sprite = plainFrame;
+                    Image lastNamePlate = games.transform.Find(PlayerPrefs.GetString("carr")).transform.Find("lock").transform.Find("name_img").GetComponent<Image>();
+                    Image usedNamePlate = games.transform.Find(PlayerPrefs.GetString("carrs")).transform.Find("lock").transform.Find("name_img").GetComponent<Image>();
+                    Sprite plainNamePlate = Resources.Load("Shop/图层 58", typeof(Sprite)) as Sprite;
+                    lastNamePlate.sprite = plainNamePlate;
+                    usedNamePlate.sprite = plainNamePlate;
                 }
-                Image D = gameObject.transform.Find("unlock").GetComponent<Image>();
-                Sprite wpk = Resources.Load("Shop/矩形 8 2贝 3", typeof(Sprite)) as Sprite;
-                D.sprite = wpk;
+                Image frame = gameObject.transform.Find("unlock").GetComponent<Image>();
+                frame.sprite = Resources.Load("Shop/矩形 8 2贝 3", typeof(Sprite)) as Sprite;
                 if (PlayerPrefs.GetString("carr") != string.Empty && PlayerPrefs.GetString("carrs") != string.Empty)
                 {
                     GameObject.Find("ShopCamera").transform.Find(PlayerPrefs.GetString("carrs")).gameObject.SetActive(false);
@@ -1210,8 +1193,7 @@ public class AnimationManager : MonoBehaviour,IPool
         if (LevelManager.Instance.currentLevel <= 10)
         {
             Image canvasImage = games.transform.GetChild(PlayerPrefs.GetInt("carx")).transform.Find("unlock").GetComponent<Image>();
-            Sprite para = Resources.Load("Shop/wpk", typeof(Sprite)) as Sprite;
-            canvasImage.sprite = para;
+            canvasImage.sprite = Resources.Load("Shop/wpk", typeof(Sprite)) as Sprite;
 
         }
     }
@@ -1221,17 +1203,15 @@ public class AnimationManager : MonoBehaviour,IPool
         int carNum = PlayerPrefs.GetInt("Car");
         // The previously chosen tile (carx) is reset to the plain sprite before the search. carx
         // reads as 0 when never saved.
-        Image Da = games.transform.GetChild(PlayerPrefs.GetInt("carx")).transform.Find("unlock").GetComponent<Image>();
-        Sprite wpk23 = Resources.Load("Shop/wpk", typeof(Sprite)) as Sprite;
-        Da.sprite = wpk23;
+        Image lastFrame = games.transform.GetChild(PlayerPrefs.GetInt("carx")).transform.Find("unlock").GetComponent<Image>();
+        lastFrame.sprite = Resources.Load("Shop/wpk", typeof(Sprite)) as Sprite;
 
         for (int i = 0; i < carNum; i++)
         {
             if (gameObject.name == "car" + (i + 1))
             {
-                Image Ds = gameObject.transform.Find("unlock").GetComponent<Image>();
-                Sprite wpkSelected = Resources.Load("Shop/wpk-xz", typeof(Sprite)) as Sprite;
-                Ds.sprite = wpkSelected;
+                Image frame = gameObject.transform.Find("unlock").GetComponent<Image>();
+                frame.sprite = Resources.Load("Shop/wpk-xz", typeof(Sprite)) as Sprite;
                 PlayerPrefs.SetInt("carx", i);
                 PlayerPrefs.Save();
                 // Both the InitScript car and the LevelManager car get the same mesh. CarPre needs
@@ -1322,16 +1302,15 @@ public class AnimationManager : MonoBehaviour,IPool
     {
         Sound.Instance.PlaySound(Sound.Instance.getZuan);
         AddGems(InitScript.instance.get);
-        List<GameObject> zsst = new List<GameObject>();
         LevelManager.Instance.isRun = true;
         for (int i = 0; i < 8; i++)
         {
             // One copy is spawned per zslist target, so zslist needs at least eight entries.
             // ClosePass1 destroys whatever remains under LevelPass/zs.
-            GameObject zsss = Instantiate(zs, GameObject.Find("CanvasGlobal").transform.Find("LevelPass").transform.Find("zs"));
-            zsss.transform.position = zs.transform.position;
-            zsss.transform.DOMove(zslist[i].transform.position, 0.1f);
-            StartCoroutine(IEmovez(zsss));
+            GameObject copy = Instantiate(zs, GameObject.Find("CanvasGlobal").transform.Find("LevelPass").transform.Find("zs"));
+            copy.transform.position = zs.transform.position;
+            copy.transform.DOMove(zslist[i].transform.position, 0.1f);
+            StartCoroutine(IEmovez(copy));
         }
         StartCoroutine(IEClosePass());
 
@@ -1612,7 +1591,7 @@ public class AnimationManager : MonoBehaviour,IPool
         gameObject.transform.Find("Image").GetComponent<Image>().enabled = true;
         // The wheel and Image children are re-enabled before LevelPass is deactivated, so the
         // panel opens complete next time.
-        GameObject.Find("LevelPass").gameObject.SetActive(false);
+        GameObject.Find("LevelPass").SetActive(false);
 
         // Destroy takes effect at the end of the frame. childCount therefore does not shrink
         // during this loop, and every child is reached.
@@ -1648,7 +1627,7 @@ public class AnimationManager : MonoBehaviour,IPool
             Destroy(LevelManager.Instance.GrowArr[i]);
         }
         Destroy(LevelManager.Instance.road);
-        LevelManager.Instance.currentLevel = PlayerPrefs.GetInt("OpenLevel"); ;
+        LevelManager.Instance.currentLevel = PlayerPrefs.GetInt("OpenLevel");
         LevelManager.Instance.currentLevel += 1;
         PlayerPrefs.SetInt("OpenLevel", LevelManager.Instance.currentLevel);
         PlayerPrefs.Save();
