@@ -1325,36 +1325,36 @@ public class AnimationManager : MonoBehaviour,IPool
         // This waits for the 0.1 s DOMove to the slot to finish, so the curve starts from the
         // slot.
         yield return new WaitForSeconds(0.1f);
-        Vector3 first = zs.transform.localPosition;
-        Vector3 four = GameObject.Find("CanvasGlobal/LevelPass/zs2").transform.localPosition;
+        Vector3 start = zs.transform.localPosition;
+        Vector3 end = GameObject.Find("CanvasGlobal/LevelPass/zs2").transform.localPosition;
         // This is a cubic curve. It starts at the gem's current position. The first control point
         // is pushed left by a random whole number from width/8 up to just below width/2; integer
         // division applies, so a 1080-wide screen gives 135 to 539. The second control point sits
         // half a screen left and 70% of a screen height below the target.
-        Bezier be = new Bezier(first, first - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), four - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), four);
+        Bezier curve = new Bezier(start, start - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), end - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), end);
 
-        float x = 0f;
+        float t = 0f;
         // Range(30, 60) yields 30 to 59, so each step covers between 1/59 and 1/30 of the curve.
         // For example, 40 gives 0.025 per step: about 40 steps waiting 0.025 s each, roughly one
         // second, unless frames last longer than a step.
-        float y = 1f / UnityEngine.Random.Range(30, 60);
+        float step = 1f / UnityEngine.Random.Range(30, 60);
         while (true)
         {
             for (int i = 0; i < 8; i++)
             {
-                zs.transform.localPosition = be.GetPointAtTime(x);
+                zs.transform.localPosition = curve.GetPointAtTime(t);
 
             }
-            x = x + y;
-            yield return new WaitForSeconds(y);
+            t = t + step;
+            yield return new WaitForSeconds(step);
             // The reward buttons are flagged ready once a gem is 80% along, before it lands. The
             // flags stay true until ClosePass1 clears them.
-            if (x >= 0.8f)
+            if (t >= 0.8f)
             {
                 LevelManager.Instance.lpbut = true;
                 LevelManager.Instance.rewardbut = true;
             }
-            if (x >= 1f)
+            if (t >= 1f)
             {
                 LevelManager.Instance.lpbut = true;
                 LevelManager.Instance.rewardbut = true;
@@ -1367,22 +1367,22 @@ public class AnimationManager : MonoBehaviour,IPool
     IEnumerator IEmovez2(GameObject zs)
     {
         yield return new WaitForSeconds(0.5f);
-        Vector3 first = zs.transform.localPosition;
-        Vector3 four = GameObject.Find("CanvasGlobal/LevelPass/zs2").transform.localPosition;
-        Bezier be = new Bezier(first, first - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), four - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), four);
+        Vector3 start = zs.transform.localPosition;
+        Vector3 end = GameObject.Find("CanvasGlobal/LevelPass/zs2").transform.localPosition;
+        Bezier curve = new Bezier(start, start - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), end - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), end);
 
-        float x = 0f;
-        float y = 1f / UnityEngine.Random.Range(30, 60);
+        float t = 0f;
+        float step = 1f / UnityEngine.Random.Range(30, 60);
         while (true)
         {
             for (int i = 0; i < 10; i++)
             {
-                zs.transform.localPosition = be.GetPointAtTime(x);
+                zs.transform.localPosition = curve.GetPointAtTime(t);
 
             }
-            x = x + y;
-            yield return new WaitForSeconds(y);
-            if (x >= 1f)
+            t = t + step;
+            yield return new WaitForSeconds(step);
+            if (t >= 1f)
             {
                 LevelManager.Instance.lpbut = true;
                 LevelManager.Instance.rewardbut = true;
@@ -1394,22 +1394,22 @@ public class AnimationManager : MonoBehaviour,IPool
     IEnumerator IEmovez3(GameObject zs)
     {
         yield return new WaitForSeconds(0.5f);
-        Vector3 first = zs.transform.localPosition;
-        Vector3 four = GameObject.Find("CanvasGlobal/LevelPass/zs2").transform.localPosition;
-        Bezier be = new Bezier(first, first - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), four - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), four);
+        Vector3 start = zs.transform.localPosition;
+        Vector3 end = GameObject.Find("CanvasGlobal/LevelPass/zs2").transform.localPosition;
+        Bezier curve = new Bezier(start, start - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), end - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), end);
 
-        float x = 0f;
-        float y = 1f / UnityEngine.Random.Range(30, 60);
+        float t = 0f;
+        float step = 1f / UnityEngine.Random.Range(30, 60);
         while (true)
         {
             for (int i = 0; i < 10; i++)
             {
-                zs.transform.localPosition = be.GetPointAtTime(x);
+                zs.transform.localPosition = curve.GetPointAtTime(t);
 
             }
-            x = x + y;
-            yield return new WaitForSeconds(y);
-            if (x >= 1f)
+            t = t + step;
+            yield return new WaitForSeconds(step);
+            if (t >= 1f)
             {
                 LevelManager.Instance.lpbut = true;
                 LevelManager.Instance.rewardbut = true;
@@ -1421,22 +1421,22 @@ public class AnimationManager : MonoBehaviour,IPool
     IEnumerator IEmovez4(GameObject zs)
     {
         yield return new WaitForSeconds(0.5f);
-        Vector3 first = zs.transform.localPosition;
-        Vector3 four = GameObject.Find("CanvasGlobal/LevelPass/zs2").transform.localPosition;
-        Bezier be = new Bezier(first, first - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), four - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), four);
+        Vector3 start = zs.transform.localPosition;
+        Vector3 end = GameObject.Find("CanvasGlobal/LevelPass/zs2").transform.localPosition;
+        Bezier curve = new Bezier(start, start - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), end - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), end);
 
-        float x = 0f;
-        float y = 1f / UnityEngine.Random.Range(30, 60);
+        float t = 0f;
+        float step = 1f / UnityEngine.Random.Range(30, 60);
         while (true)
         {
             for (int i = 0; i < 10; i++)
             {
-                zs.transform.localPosition = be.GetPointAtTime(x);
+                zs.transform.localPosition = curve.GetPointAtTime(t);
 
             }
-            x = x + y;
-            yield return new WaitForSeconds(y);
-            if (x >= 1f)
+            t = t + step;
+            yield return new WaitForSeconds(step);
+            if (t >= 1f)
             {
                 LevelManager.Instance.lpbut = true;
                 LevelManager.Instance.rewardbut = true;
@@ -1451,22 +1451,22 @@ public class AnimationManager : MonoBehaviour,IPool
         // The 0.33 s wait lets the 0.25 s DOMove to the zslist slot finish before the curve starts
         // from there.
         yield return new WaitForSeconds(0.33f);
-        Vector3 first = zs.transform.localPosition;
-        Vector3 four = GameObject.Find("CanvasGlobal/Share/zs").transform.localPosition;
-        Bezier be = new Bezier(first, first - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), four - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), four);
+        Vector3 start = zs.transform.localPosition;
+        Vector3 end = GameObject.Find("CanvasGlobal/Share/zs").transform.localPosition;
+        Bezier curve = new Bezier(start, start - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), end - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), end);
 
-        float x = 0f;
-        float y = 1f / UnityEngine.Random.Range(30, 60);
+        float t = 0f;
+        float step = 1f / UnityEngine.Random.Range(30, 60);
         while (true)
         {
             for (int i = 0; i < 10; i++)
             {
-                zs.transform.localPosition = be.GetPointAtTime(x);
+                zs.transform.localPosition = curve.GetPointAtTime(t);
 
             }
-            x = x + y;
-            yield return new WaitForSeconds(y);
-            if (x >= 1f)
+            t = t + step;
+            yield return new WaitForSeconds(step);
+            if (t >= 1f)
             {
                 LevelManager.Instance.lpbut = true;
                 LevelManager.Instance.rewardbut = true;
@@ -1481,22 +1481,22 @@ public class AnimationManager : MonoBehaviour,IPool
         yield return new WaitForSeconds(0.1f);
         // These variants start every gem from the Share panel's zs_img rather than the gem's own
         // position. They differ only in start delay: 0.1, 0.2 or 0.3 s.
-        Vector3 first = GameObject.Find("CanvasGlobal/Share/Image/Gem/zs_img").transform.localPosition;
-        Vector3 four = GameObject.Find("CanvasGlobal/Share/zs").transform.localPosition;
-        Bezier be = new Bezier(first, first - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), four - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), four);
+        Vector3 start = GameObject.Find("CanvasGlobal/Share/Image/Gem/zs_img").transform.localPosition;
+        Vector3 end = GameObject.Find("CanvasGlobal/Share/zs").transform.localPosition;
+        Bezier curve = new Bezier(start, start - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), end - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), end);
 
-        float x = 0f;
-        float y = 1f / UnityEngine.Random.Range(30, 60);
+        float t = 0f;
+        float step = 1f / UnityEngine.Random.Range(30, 60);
         while (true)
         {
             for (int i = 0; i < 10; i++)
             {
-                zs.transform.localPosition = be.GetPointAtTime(x);
+                zs.transform.localPosition = curve.GetPointAtTime(t);
 
             }
-            x = x + y;
-            yield return new WaitForSeconds(y);
-            if (x >= 1f)
+            t = t + step;
+            yield return new WaitForSeconds(step);
+            if (t >= 1f)
             {
                 LevelManager.Instance.lpbut = true;
                 LevelManager.Instance.rewardbut = true;
@@ -1508,22 +1508,22 @@ public class AnimationManager : MonoBehaviour,IPool
     IEnumerator IEmovez31(GameObject zs)
     {
         yield return new WaitForSeconds(0.2f);
-        Vector3 first = GameObject.Find("CanvasGlobal/Share/Image/Gem/zs_img").transform.localPosition;
-        Vector3 four = GameObject.Find("CanvasGlobal/Share/zs").transform.localPosition;
-        Bezier be = new Bezier(first, first - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), four - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), four);
+        Vector3 start = GameObject.Find("CanvasGlobal/Share/Image/Gem/zs_img").transform.localPosition;
+        Vector3 end = GameObject.Find("CanvasGlobal/Share/zs").transform.localPosition;
+        Bezier curve = new Bezier(start, start - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), end - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), end);
 
-        float x = 0f;
-        float y = 1f / UnityEngine.Random.Range(30, 60);
+        float t = 0f;
+        float step = 1f / UnityEngine.Random.Range(30, 60);
         while (true)
         {
             for (int i = 0; i < 10; i++)
             {
-                zs.transform.localPosition = be.GetPointAtTime(x);
+                zs.transform.localPosition = curve.GetPointAtTime(t);
 
             }
-            x = x + y;
-            yield return new WaitForSeconds(y);
-            if (x >= 1f)
+            t = t + step;
+            yield return new WaitForSeconds(step);
+            if (t >= 1f)
             {
                 LevelManager.Instance.lpbut = true;
                 LevelManager.Instance.rewardbut = true;
@@ -1535,22 +1535,22 @@ public class AnimationManager : MonoBehaviour,IPool
     IEnumerator IEmovez41(GameObject zs)
     {
         yield return new WaitForSeconds(0.3f);
-        Vector3 first = GameObject.Find("CanvasGlobal/Share/Image/Gem/zs_img").transform.localPosition;
-        Vector3 four = GameObject.Find("CanvasGlobal/Share/zs").transform.localPosition;
-        Bezier be = new Bezier(first, first - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), four - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), four);
+        Vector3 start = GameObject.Find("CanvasGlobal/Share/Image/Gem/zs_img").transform.localPosition;
+        Vector3 end = GameObject.Find("CanvasGlobal/Share/zs").transform.localPosition;
+        Bezier curve = new Bezier(start, start - new Vector3(UnityEngine.Random.Range(Screen.width / 8, Screen.width / 2), 0f, 0f), end - new Vector3(Screen.width / 2, Screen.height * 0.7f, 0f), end);
 
-        float x = 0f;
-        float y = 1f / UnityEngine.Random.Range(30, 60);
+        float t = 0f;
+        float step = 1f / UnityEngine.Random.Range(30, 60);
         while (true)
         {
             for (int i = 0; i < 10; i++)
             {
-                zs.transform.localPosition = be.GetPointAtTime(x);
+                zs.transform.localPosition = curve.GetPointAtTime(t);
 
             }
-            x = x + y;
-            yield return new WaitForSeconds(y);
-            if (x >= 1f)
+            t = t + step;
+            yield return new WaitForSeconds(step);
+            if (t >= 1f)
             {
                 LevelManager.Instance.lpbut = true;
                 LevelManager.Instance.rewardbut = true;
