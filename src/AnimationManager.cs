@@ -666,8 +666,8 @@ public class AnimationManager : MonoBehaviour,IPool
     }
 
     /// <summary>
-    /// The star's object name, "1" to "5", picks the rating. LevelManager's Star list needs at least
-    /// five entries.
+    /// The star's object name, "1" to "5", picks the rating. LevelManager's Star list needs at
+    /// least five entries.
     /// </summary>
     public void evaluate(GameObject star)
     {
